@@ -1,0 +1,1534 @@
+using UnityEngine;
+
+public partial class GamePlay : MonoBehaviour
+{
+    private void NewObject()
+{
+		this.newmap++;
+		xGameVar.CTabRandom = this.CoinsTab[this.VSRAND2(0, 9)];
+		int index;
+		if (this.CSSCN == 0)
+		{
+			for (index = 0; index < 64; index++)
+			{
+				xGameVar.CMapType[index] = 0;
+			}
+			xGameVar.CCount = 0;
+		}
+		if (this.CSSCN == 1)
+		{
+			for (index = 0; index < 64; index++)
+			{
+				xGameVar.CMapType2[index] = 0;
+			}
+			xGameVar.CCount2 = 0;
+		}
+		int mapPattern = 0;
+		if (this.newmap == 0)
+		{
+			mapPattern = 0;
+		}
+		if (this.newmap >= 2 && this.newmap <= 14)
+		{
+			mapPattern = this.Level0[this.VSRAND2(0, 31)];
+		}
+		if (this.newmap >= 15 && this.newmap <= 29)
+		{
+			mapPattern = this.Level1[this.VSRAND2(0, 31)];
+		}
+		if (this.newmap >= 30 && this.newmap <= 39)
+		{
+			mapPattern = this.Level2[this.VSRAND2(0, 31)];
+		}
+		if (this.newmap >= 40)
+		{
+			mapPattern = this.Level3[this.VSRAND2(0, 31)];
+		}
+		if (xGameVar.GarfieldBonusActive == 2)
+		{
+			mapPattern = 0;
+			if (this.newmap == this.newmap / 2 * 2)
+			{
+				mapPattern = this.VSRAND2(100, 108);
+			}
+		}
+		if (xGameVar.GarfieldBonusActive == 3)
+		{
+			mapPattern = 0;
+			if (this.newmap == this.newmap / 2 * 2)
+			{
+				mapPattern = this.VSRAND2(250, 257);
+			}
+		}
+		int missilePattern = 0;
+		if (this.newmap >= 2 && this.newmap <= 19 && this.newmap == this.newmap / 5 * 5)
+		{
+			missilePattern = this.Level1M[this.VSRAND2(0, 21)];
+		}
+		if (this.newmap >= 20 && this.newmap <= 39 && this.newmap == this.newmap / 4 * 4)
+		{
+			missilePattern = this.Level2M[this.VSRAND2(0, 21)];
+		}
+		if (this.newmap >= 40 && this.newmap == this.newmap / 4 * 4)
+		{
+			missilePattern = this.Level3M[this.VSRAND2(0, 21)];
+		}
+		if (this.MissileNoMap == 1)
+		{
+			mapPattern = 0;
+		}
+		float newXPos = 0f;
+		float newYPos = 0f;
+		int objectType = 0;
+		int movementType = 0;
+		switch (missilePattern)
+		{
+		case 3:
+			newXPos = 16f;
+			newYPos = 192f;
+			objectType = 24;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 4:
+			newXPos = 16f;
+			newYPos = 192f;
+			objectType = 25;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 5:
+			newXPos = 0f;
+			newYPos = 184f;
+			objectType = 466;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 6:
+			newXPos = 0f;
+			newYPos = 48f;
+			objectType = 448;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 7:
+			newXPos = 0f;
+			newYPos = 104f;
+			objectType = 448;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 8:
+			newXPos = 0f;
+			newYPos = 168f;
+			objectType = 448;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 9:
+			newXPos = -8f;
+			newYPos = 248f;
+			objectType = 448;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 10:
+			newXPos = 0f;
+			newYPos = 0f;
+			objectType = 448;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 11:
+			newXPos = 0f;
+			newYPos = 56f;
+			objectType = 448;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			newXPos = 216f;
+			newYPos = 184f;
+			objectType = 448;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 12:
+			newXPos = 16f;
+			newYPos = 200f;
+			objectType = 448;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			newXPos = 208f;
+			newYPos = 16f;
+			objectType = 448;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 13:
+			newXPos = 16f;
+			newYPos = 56f;
+			objectType = 448;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			newXPos = 16f;
+			newYPos = 8f;
+			objectType = 448;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 14:
+			newXPos = 80f;
+			newYPos = 64f;
+			objectType = 448;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			newXPos = 16f;
+			newYPos = 8f;
+			objectType = 448;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 15:
+			newXPos = 8f;
+			newYPos = 200f;
+			objectType = 448;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			newXPos = 8f;
+			newYPos = 152f;
+			objectType = 448;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 16:
+			newXPos = 0f;
+			newYPos = 0f;
+			objectType = 449;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 17:
+			newXPos = 0f;
+			newYPos = 56f;
+			objectType = 449;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 18:
+			newXPos = 0f;
+			newYPos = 120f;
+			objectType = 449;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 19:
+			newXPos = 0f;
+			newYPos = 176f;
+			objectType = 449;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 20:
+			newXPos = 0f;
+			newYPos = 232f;
+			objectType = 449;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 21:
+			newXPos = 0f;
+			newYPos = 8f;
+			objectType = 449;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			newXPos = 0f;
+			newYPos = 232f;
+			objectType = 449;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 22:
+			newXPos = 0f;
+			newYPos = 8f;
+			objectType = 449;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			newXPos = 88f;
+			newYPos = 72f;
+			objectType = 449;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 23:
+			newXPos = 0f;
+			newYPos = -8f;
+			objectType = 449;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			newXPos = 0f;
+			newYPos = 48f;
+			objectType = 449;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 24:
+			newXPos = 0f;
+			newYPos = 40f;
+			objectType = 449;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 25:
+			newXPos = 8f;
+			newYPos = 104f;
+			objectType = 465;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 26:
+			newXPos = 8f;
+			newYPos = 168f;
+			objectType = 465;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 27:
+			newXPos = 8f;
+			newYPos = 224f;
+			objectType = 465;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 28:
+			newXPos = 8f;
+			newYPos = 16f;
+			objectType = 465;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			newXPos = 8f;
+			newYPos = 80f;
+			objectType = 465;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 29:
+			newXPos = 8f;
+			newYPos = 16f;
+			objectType = 465;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			newXPos = 8f;
+			newYPos = 80f;
+			objectType = 465;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 30:
+			newXPos = 8f;
+			newYPos = 184f;
+			objectType = 465;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			newXPos = 8f;
+			newYPos = 240f;
+			objectType = 465;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 31:
+			newXPos = 8f;
+			newYPos = 8f;
+			objectType = 465;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			newXPos = 8f;
+			newYPos = 56f;
+			objectType = 465;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 32:
+			newXPos = 8f;
+			newYPos = 8f;
+			objectType = 465;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			newXPos = 8f;
+			newYPos = 56f;
+			objectType = 465;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 33:
+			newXPos = 8f;
+			newYPos = 8f;
+			objectType = 465;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			newXPos = 8f;
+			newYPos = 184f;
+			objectType = 465;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 34:
+			newXPos = 0f;
+			newYPos = 0f;
+			objectType = 326;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 35:
+			newXPos = 0f;
+			newYPos = 56f;
+			objectType = 326;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 36:
+			newXPos = 0f;
+			newYPos = 104f;
+			objectType = 326;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 37:
+			newXPos = 0f;
+			newYPos = 160f;
+			objectType = 326;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 38:
+			newXPos = 0f;
+			newYPos = 208f;
+			objectType = 326;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 39:
+			newXPos = 0f;
+			newYPos = 208f;
+			objectType = 326;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 40:
+			newXPos = 8f;
+			newYPos = 8f;
+			objectType = 326;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			newXPos = 120f;
+			newYPos = 56f;
+			objectType = 326;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		case 41:
+			newXPos = 8f;
+			newYPos = 152f;
+			objectType = 326;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			newXPos = 96f;
+			newYPos = 192f;
+			objectType = 326;
+			movementType = 3;
+			this.kaddObject(newXPos, newYPos, objectType, movementType);
+			break;
+		}
+		switch (mapPattern)
+		{
+		case 250:
+			this.kaddObject(0f, 280f, 491, 5);
+			this.kaddObject(8f, 40f, 67, 2);
+			this.kaddObject(16f, 200f, 31, 1);
+			this.kaddObject(56f, 200f, 31, 1);
+			this.kaddObject(96f, 192f, 31, 1);
+			this.kaddObject(136f, 176f, 31, 1);
+			this.kaddObject(176f, 152f, 31, 1);
+			this.kaddObject(216f, 136f, 31, 1);
+			this.kaddObject(256f, 128f, 31, 1);
+			this.kaddObject(296f, 128f, 31, 1);
+			this.kaddObject(336f, 128f, 31, 1);
+			this.kaddObject(376f, 128f, 31, 1);
+			break;
+		case 251:
+			this.kaddObject(0f, 280f, 491, 5);
+			this.kaddObject(16f, 160f, 67, 2);
+			this.kaddObject(104f, 64f, 31, 1);
+			this.kaddObject(152f, 64f, 31, 1);
+			this.kaddObject(200f, 64f, 31, 1);
+			this.kaddObject(248f, 64f, 31, 1);
+			this.kaddObject(296f, 64f, 31, 1);
+			this.kaddObject(344f, 64f, 31, 1);
+			this.kaddObject(392f, 64f, 31, 1);
+			this.kaddObject(136f, 104f, 31, 1);
+			this.kaddObject(184f, 104f, 31, 1);
+			this.kaddObject(232f, 104f, 31, 1);
+			this.kaddObject(280f, 104f, 31, 1);
+			this.kaddObject(328f, 104f, 31, 1);
+			this.kaddObject(376f, 104f, 31, 1);
+			break;
+		case 252:
+			this.kaddObject(0f, 280f, 492, 5);
+			this.kaddObject(0f, 64f, 90, 2);
+			this.kaddObject(160f, 176f, 31, 1);
+			this.kaddObject(200f, 176f, 31, 1);
+			this.kaddObject(240f, 176f, 31, 1);
+			this.kaddObject(280f, 176f, 31, 1);
+			this.kaddObject(320f, 176f, 31, 1);
+			this.kaddObject(360f, 176f, 31, 1);
+			this.kaddObject(400f, 176f, 31, 1);
+			this.kaddObject(184f, 144f, 31, 1);
+			this.kaddObject(224f, 144f, 31, 1);
+			this.kaddObject(264f, 144f, 31, 1);
+			this.kaddObject(304f, 144f, 31, 1);
+			this.kaddObject(344f, 144f, 31, 1);
+			this.kaddObject(376f, 144f, 31, 1);
+			break;
+		case 253:
+			this.kaddObject(0f, 280f, 492, 5);
+			this.kaddObject(16f, 208f, 91, 2);
+			this.kaddObject(208f, 96f, 31, 1);
+			this.kaddObject(328f, 96f, 31, 1);
+			this.kaddObject(344f, 56f, 31, 1);
+			this.kaddObject(368f, 96f, 31, 1);
+			this.kaddObject(384f, 56f, 31, 1);
+			this.kaddObject(408f, 96f, 31, 1);
+			this.kaddObject(168f, 96f, 31, 1);
+			this.kaddObject(184f, 56f, 31, 1);
+			this.kaddObject(224f, 56f, 31, 1);
+			this.kaddObject(248f, 96f, 31, 1);
+			this.kaddObject(264f, 56f, 31, 1);
+			this.kaddObject(288f, 96f, 31, 1);
+			this.kaddObject(304f, 56f, 31, 1);
+			break;
+		case 255:
+			this.kaddObject(128f, 176f, 31, 1);
+			this.kaddObject(296f, 176f, 31, 1);
+			this.kaddObject(328f, 112f, 31, 1);
+			this.kaddObject(352f, 176f, 31, 1);
+			this.kaddObject(384f, 112f, 31, 1);
+			this.kaddObject(408f, 176f, 31, 1);
+			this.kaddObject(72f, 176f, 31, 1);
+			this.kaddObject(96f, 112f, 31, 1);
+			this.kaddObject(128f, 48f, 31, 1);
+			this.kaddObject(184f, 48f, 31, 1);
+			this.kaddObject(248f, 48f, 31, 1);
+			this.kaddObject(304f, 48f, 31, 1);
+			this.kaddObject(360f, 48f, 31, 1);
+			this.kaddObject(160f, 112f, 31, 1);
+			this.kaddObject(184f, 176f, 31, 1);
+			this.kaddObject(216f, 112f, 31, 1);
+			this.kaddObject(240f, 176f, 31, 1);
+			this.kaddObject(272f, 112f, 31, 1);
+			break;
+		case 256:
+			this.kaddObject(0f, 280f, 491, 5);
+			this.kaddObject(16f, 64f, 67, 2);
+			this.kaddObject(104f, 64f, 31, 1);
+			this.kaddObject(152f, 64f, 31, 1);
+			this.kaddObject(200f, 64f, 31, 1);
+			this.kaddObject(248f, 64f, 31, 1);
+			this.kaddObject(296f, 64f, 31, 1);
+			this.kaddObject(344f, 64f, 31, 1);
+			this.kaddObject(392f, 64f, 31, 1);
+			this.kaddObject(136f, 104f, 31, 1);
+			this.kaddObject(184f, 104f, 31, 1);
+			this.kaddObject(232f, 104f, 31, 1);
+			this.kaddObject(280f, 104f, 31, 1);
+			this.kaddObject(328f, 104f, 31, 1);
+			this.kaddObject(376f, 104f, 31, 1);
+			break;
+		case 257:
+			this.kaddObject(0f, 280f, 491, 5);
+			this.kaddObject(16f, 140f, 67, 2);
+			this.kaddObject(104f, 64f, 31, 1);
+			this.kaddObject(152f, 64f, 31, 1);
+			this.kaddObject(200f, 64f, 31, 1);
+			this.kaddObject(248f, 64f, 31, 1);
+			this.kaddObject(296f, 64f, 31, 1);
+			this.kaddObject(344f, 64f, 31, 1);
+			this.kaddObject(392f, 64f, 31, 1);
+			this.kaddObject(136f, 104f, 31, 1);
+			this.kaddObject(184f, 104f, 31, 1);
+			this.kaddObject(232f, 104f, 31, 1);
+			this.kaddObject(280f, 104f, 31, 1);
+			this.kaddObject(328f, 104f, 31, 1);
+			this.kaddObject(376f, 104f, 31, 1);
+			break;
+		case 100:
+			this.kaddObject(16f, 288f, 493, 5);
+			this.kaddObject(96f, 176f, 470, 2);
+			this.kaddObject(16f, 152f, 31, 1);
+			this.kaddObject(56f, 120f, 31, 1);
+			this.kaddObject(96f, 96f, 31, 1);
+			this.kaddObject(136f, 96f, 31, 1);
+			this.kaddObject(184f, 120f, 31, 1);
+			this.kaddObject(224f, 152f, 31, 1);
+			this.kaddObject(256f, 184f, 31, 1);
+			break;
+		case 101:
+			this.kaddObject(0f, 288f, 493, 5);
+			this.kaddObject(88f, 192f, 470, 2);
+			this.kaddObject(88f, 112f, 471, 2);
+			this.kaddObject(56f, 32f, 31, 1);
+			this.kaddObject(88f, 32f, 31, 1);
+			this.kaddObject(120f, 32f, 31, 1);
+			this.kaddObject(152f, 32f, 31, 1);
+			this.kaddObject(184f, 32f, 31, 1);
+			this.kaddObject(296f, 264f, 31, 1);
+			this.kaddObject(320f, 232f, 31, 1);
+			this.kaddObject(352f, 264f, 31, 1);
+			this.kaddObject(376f, 232f, 31, 1);
+			this.kaddObject(408f, 264f, 31, 1);
+			this.kaddObject(432f, 232f, 31, 1);
+			this.kaddObject(456f, 264f, 31, 1);
+			break;
+		case 102:
+			this.kaddObject(0f, 288f, 493, 5);
+			this.kaddObject(64f, 136f, 482, 5);
+			this.kaddObject(88f, 192f, 470, 2);
+			this.kaddObject(88f, 112f, 471, 2);
+			this.kaddObject(224f, 48f, 31, 1);
+			this.kaddObject(256f, 72f, 31, 1);
+			this.kaddObject(288f, 96f, 31, 1);
+			this.kaddObject(312f, 120f, 31, 1);
+			this.kaddObject(336f, 144f, 31, 1);
+			this.kaddObject(368f, 168f, 31, 1);
+			this.kaddObject(400f, 184f, 31, 1);
+			this.kaddObject(432f, 200f, 31, 1);
+			this.kaddObject(464f, 200f, 31, 1);
+			break;
+		case 103:
+			this.kaddObject(0f, 288f, 493, 5);
+			this.kaddObject(64f, 192f, 482, 5);
+			this.kaddObject(96f, 288f, 493, 5);
+			this.kaddObject(88f, 192f, 470, 2);
+			this.kaddObject(160f, 168f, 471, 2);
+			this.kaddObject(120f, 112f, 471, 2);
+			break;
+		case 104:
+			this.kaddObject(0f, 288f, 493, 5);
+			this.kaddObject(96f, 288f, 493, 5);
+			this.kaddObject(88f, 192f, 470, 2);
+			this.kaddObject(160f, 168f, 471, 2);
+			break;
+		case 105:
+			this.kaddObject(0f, 288f, 493, 5);
+			this.kaddObject(176f, 192f, 481, 5);
+			this.kaddObject(152f, 288f, 493, 5);
+			this.kaddObject(96f, 288f, 493, 5);
+			this.kaddObject(88f, 192f, 470, 2);
+			this.kaddObject(160f, 168f, 471, 2);
+			this.kaddObject(232f, 192f, 470, 2);
+			break;
+		case 106:
+			this.kaddObject(192f, 144f, 31, 1);
+			this.kaddObject(48f, 144f, 31, 1);
+			this.kaddObject(48f, 112f, 31, 1);
+			this.kaddObject(72f, 144f, 31, 1);
+			this.kaddObject(120f, 144f, 31, 1);
+			this.kaddObject(96f, 144f, 31, 1);
+			this.kaddObject(120f, 112f, 31, 1);
+			this.kaddObject(144f, 144f, 31, 1);
+			this.kaddObject(144f, 112f, 31, 1);
+			this.kaddObject(72f, 112f, 31, 1);
+			this.kaddObject(192f, 112f, 31, 1);
+			this.kaddObject(96f, 112f, 31, 1);
+			this.kaddObject(168f, 112f, 31, 1);
+			this.kaddObject(168f, 144f, 31, 1);
+			this.kaddObject(216f, 112f, 31, 1);
+			this.kaddObject(240f, 80f, 31, 1);
+			this.kaddObject(240f, 112f, 31, 1);
+			this.kaddObject(216f, 144f, 31, 1);
+			this.kaddObject(240f, 144f, 31, 1);
+			this.kaddObject(216f, 176f, 31, 1);
+			this.kaddObject(216f, 208f, 31, 1);
+			this.kaddObject(240f, 176f, 31, 1);
+			this.kaddObject(264f, 144f, 31, 1);
+			this.kaddObject(264f, 112f, 31, 1);
+			this.kaddObject(216f, 80f, 31, 1);
+			this.kaddObject(216f, 48f, 31, 1);
+			break;
+		case 107:
+			this.kaddObject(144f, 120f, 31, 1);
+			this.kaddObject(24f, 88f, 31, 1);
+			this.kaddObject(16f, 56f, 31, 1);
+			this.kaddObject(32f, 120f, 31, 1);
+			this.kaddObject(64f, 184f, 31, 1);
+			this.kaddObject(48f, 184f, 31, 1);
+			this.kaddObject(72f, 152f, 31, 1);
+			this.kaddObject(88f, 88f, 31, 1);
+			this.kaddObject(80f, 120f, 31, 1);
+			this.kaddObject(40f, 152f, 31, 1);
+			this.kaddObject(144f, 56f, 31, 1);
+			this.kaddObject(56f, 216f, 31, 1);
+			this.kaddObject(96f, 56f, 31, 1);
+			this.kaddObject(144f, 88f, 31, 1);
+			this.kaddObject(216f, 88f, 31, 1);
+			this.kaddObject(232f, 56f, 31, 1);
+			this.kaddObject(256f, 56f, 31, 1);
+			this.kaddObject(312f, 56f, 31, 1);
+			this.kaddObject(296f, 88f, 31, 1);
+			this.kaddObject(288f, 120f, 31, 1);
+			this.kaddObject(288f, 152f, 31, 1);
+			this.kaddObject(296f, 184f, 31, 1);
+			this.kaddObject(312f, 216f, 31, 1);
+			this.kaddObject(336f, 216f, 31, 1);
+			this.kaddObject(352f, 184f, 31, 1);
+			this.kaddObject(360f, 152f, 31, 1);
+			this.kaddObject(360f, 120f, 31, 1);
+			this.kaddObject(352f, 88f, 31, 1);
+			this.kaddObject(336f, 56f, 31, 1);
+			this.kaddObject(144f, 152f, 31, 1);
+			this.kaddObject(216f, 120f, 31, 1);
+			this.kaddObject(144f, 184f, 31, 1);
+			this.kaddObject(144f, 216f, 31, 1);
+			this.kaddObject(216f, 184f, 31, 1);
+			this.kaddObject(216f, 216f, 31, 1);
+			this.kaddObject(216f, 152f, 31, 1);
+			this.kaddObject(208f, 56f, 31, 1);
+			this.kaddObject(184f, 56f, 31, 1);
+			break;
+		case 108:
+			this.kaddObject(136f, 112f, 31, 1);
+			this.kaddObject(320f, 224f, 31, 1);
+			this.kaddObject(352f, 240f, 31, 1);
+			this.kaddObject(336f, 208f, 31, 1);
+			this.kaddObject(320f, 184f, 31, 1);
+			this.kaddObject(304f, 160f, 31, 1);
+			this.kaddObject(320f, 136f, 31, 1);
+			this.kaddObject(336f, 112f, 31, 1);
+			this.kaddObject(352f, 80f, 31, 1);
+			this.kaddObject(328f, 80f, 31, 1);
+			this.kaddObject(304f, 80f, 31, 1);
+			this.kaddObject(280f, 56f, 31, 1);
+			this.kaddObject(256f, 32f, 31, 1);
+			this.kaddObject(296f, 208f, 31, 1);
+			this.kaddObject(184f, 200f, 31, 1);
+			this.kaddObject(120f, 80f, 31, 1);
+			this.kaddObject(168f, 80f, 31, 1);
+			this.kaddObject(144f, 80f, 31, 1);
+			this.kaddObject(216f, 184f, 31, 1);
+			this.kaddObject(192f, 56f, 31, 1);
+			this.kaddObject(160f, 224f, 31, 1);
+			this.kaddObject(160f, 136f, 31, 1);
+			this.kaddObject(264f, 184f, 31, 1);
+			this.kaddObject(176f, 160f, 31, 1);
+			this.kaddObject(160f, 184f, 31, 1);
+			this.kaddObject(128f, 240f, 31, 1);
+			this.kaddObject(144f, 208f, 31, 1);
+			this.kaddObject(240f, 168f, 31, 1);
+			this.kaddObject(216f, 32f, 31, 1);
+			this.kaddObject(232f, 8f, 31, 1);
+			break;
+		case 42:
+			this.kaddObject(5f, 103f, 486, 5);
+			this.kaddObject(0f, -16f, 67, 2);
+			this.kaddObject(299f, 284f, 492, 5);
+			this.kaddObject(357f, 169f, 67, 2);
+			this.kaddObject(32f, 216f, 31, 1);
+			this.kaddObject(112f, 200f, 31, 1);
+			this.kaddObject(176f, 152f, 31, 1);
+			this.kaddObject(248f, 96f, 31, 1);
+			this.kaddObject(320f, 96f, 31, 1);
+			this.kaddObject(-15f, 283f, 491, 5);
+			break;
+		case 43:
+			this.kaddObject(30f, 176f, 487, 5);
+			this.kaddObject(281f, 283f, 492, 5);
+			this.kaddObject(0f, 80f, 67, 2);
+			this.kaddObject(336f, 165f, 67, 2);
+			this.kaddObject(24f, 264f, 31, 1);
+			this.kaddObject(88f, 248f, 31, 1);
+			this.kaddObject(160f, 224f, 31, 1);
+			this.kaddObject(216f, 184f, 31, 1);
+			this.kaddObject(264f, 128f, 31, 1);
+			this.kaddObject(328f, 88f, 31, 1);
+			this.kaddObject(-11f, 286f, 491, 5);
+			break;
+		case 44:
+			this.kaddObject(-32f, 279f, 492, 5);
+			this.kaddObject(22f, 162f, 67, 2);
+			this.kaddObject(345f, 113f, 485, 5);
+			this.kaddObject(368f, 0f, 67, 2);
+			this.kaddObject(32f, 72f, 31, 1);
+			this.kaddObject(80f, 72f, 31, 1);
+			this.kaddObject(128f, 72f, 31, 1);
+			this.kaddObject(176f, 72f, 31, 1);
+			this.kaddObject(224f, 72f, 31, 1);
+			this.kaddObject(272f, 72f, 31, 1);
+			this.kaddObject(256f, 120f, 31, 1);
+			this.kaddObject(208f, 120f, 31, 1);
+			this.kaddObject(152f, 120f, 31, 1);
+			this.kaddObject(104f, 120f, 31, 1);
+			this.kaddObject(320f, 280f, 492, 5);
+			break;
+		case 45:
+			this.kaddObject(288f, 144f, 484, 5);
+			this.kaddObject(30f, 109f, 487, 5);
+			this.kaddObject(200f, 280f, 492, 5);
+			this.kaddObject(8f, 8f, 67, 2);
+			this.kaddObject(256f, 160f, 67, 2);
+			this.kaddObject(448f, 0f, 67, 2);
+			this.kaddObject(56f, 216f, 31, 1);
+			this.kaddObject(96f, 176f, 31, 1);
+			this.kaddObject(152f, 128f, 31, 1);
+			this.kaddObject(208f, 80f, 31, 1);
+			this.kaddObject(272f, 40f, 31, 1);
+			this.kaddObject(328f, 80f, 31, 1);
+			this.kaddObject(376f, 128f, 31, 1);
+			this.kaddObject(432f, 184f, 31, 1);
+			this.kaddObject(-8f, 280f, 491, 5);
+			this.kaddObject(432f, 280f, 491, 5);
+			break;
+		case 46:
+			this.kaddObject(-56f, 280f, 492, 5);
+			this.kaddObject(40f, 152f, 484, 5);
+			this.kaddObject(283f, 108f, 487, 5);
+			this.kaddObject(8f, 160f, 67, 2);
+			this.kaddObject(256f, 8f, 67, 2);
+			this.kaddObject(16f, 48f, 31, 1);
+			this.kaddObject(80f, 104f, 31, 1);
+			this.kaddObject(136f, 160f, 31, 1);
+			this.kaddObject(200f, 208f, 31, 1);
+			this.kaddObject(280f, 216f, 31, 1);
+			this.kaddObject(352f, 208f, 31, 1);
+			this.kaddObject(408f, 152f, 31, 1);
+			this.kaddObject(240f, 272f, 491, 5);
+			break;
+		case 47:
+			this.kaddObject(16f, 0f, 67, 2);
+			this.kaddObject(280f, 280f, 492, 5);
+			this.kaddObject(144f, 0f, 67, 2);
+			this.kaddObject(360f, 280f, 492, 5);
+			this.kaddObject(336f, 160f, 67, 2);
+			this.kaddObject(416f, 160f, 67, 2);
+			this.kaddObject(56f, 192f, 31, 1);
+			this.kaddObject(136f, 192f, 31, 1);
+			this.kaddObject(208f, 176f, 31, 1);
+			this.kaddObject(264f, 120f, 31, 1);
+			this.kaddObject(328f, 64f, 31, 1);
+			this.kaddObject(-8f, 280f, 491, 5);
+			this.kaddObject(136f, 280f, 491, 5);
+			break;
+		case 48:
+			this.kaddObject(-40f, 280f, 492, 5);
+			this.kaddObject(72f, 280f, 492, 5);
+			this.kaddObject(16f, 160f, 67, 2);
+			this.kaddObject(128f, 160f, 67, 2);
+			this.kaddObject(352f, -16f, 67, 2);
+			this.kaddObject(24f, 72f, 31, 1);
+			this.kaddObject(112f, 72f, 31, 1);
+			this.kaddObject(216f, 88f, 31, 1);
+			this.kaddObject(288f, 152f, 31, 1);
+			this.kaddObject(368f, 216f, 31, 1);
+			this.kaddObject(336f, 280f, 491, 5);
+			break;
+		case 49:
+			this.kaddObject(176f, 280f, 493, 5);
+			this.kaddObject(0f, 144f, 68, 2);
+			this.kaddObject(240f, 240f, 68, 2);
+			this.kaddObject(240f, 32f, 68, 2);
+			this.kaddObject(-72f, 280f, 493, 5);
+			break;
+		case 50:
+			this.kaddObject(-64f, 280f, 493, 5);
+			this.kaddObject(0f, 16f, 68, 2);
+			this.kaddObject(0f, 240f, 68, 2);
+			this.kaddObject(336f, 112f, 68, 2);
+			this.kaddObject(32f, 128f, 31, 1);
+			this.kaddObject(112f, 128f, 31, 1);
+			this.kaddObject(192f, 128f, 31, 1);
+			this.kaddObject(264f, 88f, 31, 1);
+			this.kaddObject(328f, 40f, 31, 1);
+			this.kaddObject(264f, 184f, 31, 1);
+			this.kaddObject(336f, 224f, 31, 1);
+			this.kaddObject(264f, 272f, 493, 5);
+			break;
+		case 51:
+			this.kaddObject(112f, 192f, 482, 5);
+			this.kaddObject(-24f, 16f, 90, 2);
+			this.kaddObject(280f, 104f, 90, 2);
+			this.kaddObject(16f, 192f, 31, 1);
+			this.kaddObject(88f, 152f, 31, 1);
+			this.kaddObject(152f, 104f, 31, 1);
+			this.kaddObject(200f, 152f, 31, 1);
+			this.kaddObject(264f, 184f, 31, 1);
+			this.kaddObject(328f, 232f, 31, 1);
+			this.kaddObject(392f, 232f, 31, 1);
+			this.kaddObject(448f, 168f, 31, 1);
+			this.kaddObject(424f, 80f, 31, 1);
+			this.kaddObject(344f, 32f, 31, 1);
+			this.kaddObject(248f, 24f, 31, 1);
+			this.kaddObject(192f, 56f, 31, 1);
+			this.kaddObject(48f, 280f, 493, 5);
+			this.kaddObject(-72f, 280f, 493, 5);
+			this.kaddObject(208f, 280f, 493, 5);
+			this.kaddObject(104f, 216f, 91, 2);
+			break;
+		case 52:
+			this.kaddObject(280f, 144f, 481, 5);
+			this.kaddObject(16f, 128f, 91, 2);
+			this.kaddObject(200f, 280f, 493, 5);
+			this.kaddObject(240f, -16f, 90, 2);
+			this.kaddObject(264f, 216f, 90, 2);
+			this.kaddObject(16f, 48f, 31, 1);
+			this.kaddObject(80f, 24f, 31, 1);
+			this.kaddObject(152f, 56f, 31, 1);
+			this.kaddObject(208f, 104f, 31, 1);
+			this.kaddObject(288f, 128f, 31, 1);
+			this.kaddObject(360f, 104f, 31, 1);
+			this.kaddObject(440f, 144f, 31, 1);
+			this.kaddObject(448f, 48f, 31, 1);
+			this.kaddObject(152f, 176f, 31, 1);
+			this.kaddObject(360f, 184f, 31, 1);
+			this.kaddObject(-48f, 280f, 493, 5);
+			break;
+		case 53:
+			this.kaddObject(-24f, 16f, 90, 2);
+			this.kaddObject(400f, 216f, 90, 2);
+			this.kaddObject(200f, 88f, 91, 2);
+			this.kaddObject(384f, 8f, 90, 2);
+			this.kaddObject(-80f, 288f, 493, 5);
+			this.kaddObject(16f, 288f, 493, 5);
+			this.kaddObject(152f, 288f, 493, 5);
+			this.kaddObject(328f, 288f, 493, 5);
+			this.kaddObject(72f, 216f, 90, 2);
+			break;
+		case 54:
+			this.kaddObject(-16f, 16f, 90, 2);
+			this.kaddObject(264f, 80f, 90, 2);
+			this.kaddObject(-64f, 280f, 493, 5);
+			this.kaddObject(144f, 280f, 493, 5);
+			this.kaddObject(208f, 280f, 493, 5);
+			this.kaddObject(208f, 216f, 90, 2);
+			break;
+		case 55:
+			this.kaddObject(16f, 216f, 90, 2);
+			this.kaddObject(32f, 64f, 31, 1);
+			this.kaddObject(88f, 112f, 31, 1);
+			this.kaddObject(144f, 160f, 31, 1);
+			this.kaddObject(208f, 208f, 31, 1);
+			this.kaddObject(280f, 232f, 31, 1);
+			this.kaddObject(344f, 192f, 31, 1);
+			this.kaddObject(392f, 152f, 31, 1);
+			this.kaddObject(224f, 32f, 91, 2);
+			this.kaddObject(376f, 208f, 91, 2);
+			this.kaddObject(-40f, 280f, 493, 5);
+			this.kaddObject(304f, 280f, 493, 5);
+			this.kaddObject(160f, 280f, 493, 5);
+			break;
+		case 56:
+			this.kaddObject(16f, -88f, 67, 2);
+			this.kaddObject(160f, 40f, 31, 1);
+			this.kaddObject(224f, 136f, 31, 1);
+			this.kaddObject(160f, 192f, 31, 1);
+			this.kaddObject(224f, 216f, 31, 1);
+			this.kaddObject(96f, 88f, 31, 1);
+			this.kaddObject(160f, 128f, 31, 1);
+			this.kaddObject(224f, 64f, 31, 1);
+			this.kaddObject(280f, 136f, 31, 1);
+			this.kaddObject(280f, 40f, 31, 1);
+			this.kaddObject(280f, 192f, 31, 1);
+			this.kaddObject(336f, 96f, 31, 1);
+			this.kaddObject(-80f, 280f, 493, 5);
+			this.kaddObject(280f, 280f, 493, 5);
+			this.kaddObject(16f, 160f, 67, 2);
+			this.kaddObject(384f, 160f, 67, 2);
+			this.kaddObject(384f, -88f, 67, 2);
+			break;
+		case 57:
+			this.kaddObject(40f, 24f, 487, 5);
+			this.kaddObject(271f, 142f, 484, 5);
+			this.kaddObject(16f, -88f, 67, 2);
+			this.kaddObject(448f, -16f, 67, 2);
+			this.kaddObject(448f, 16f, 67, 2);
+			this.kaddObject(176f, 40f, 31, 1);
+			this.kaddObject(136f, 80f, 31, 1);
+			this.kaddObject(136f, 120f, 31, 1);
+			this.kaddObject(224f, 40f, 31, 1);
+			this.kaddObject(272f, 40f, 31, 1);
+			this.kaddObject(320f, 40f, 31, 1);
+			this.kaddObject(368f, 80f, 31, 1);
+			this.kaddObject(368f, 128f, 31, 1);
+			this.kaddObject(368f, 176f, 31, 1);
+			this.kaddObject(200f, 8f, 31, 1);
+			this.kaddObject(296f, 8f, 31, 1);
+			this.kaddObject(136f, 168f, 31, 1);
+			this.kaddObject(-72f, 280f, 493, 5);
+			this.kaddObject(136f, 280f, 493, 5);
+			this.kaddObject(336f, 280f, 493, 5);
+			this.kaddObject(248f, 8f, 31, 1);
+			this.kaddObject(24f, 160f, 67, 2);
+			this.kaddObject(240f, 160f, 67, 2);
+			break;
+		case 58:
+			this.kaddObject(24f, -80f, 67, 2);
+			this.kaddObject(448f, -16f, 67, 2);
+			this.kaddObject(448f, 32f, 67, 2);
+			this.kaddObject(128f, 152f, 31, 1);
+			this.kaddObject(176f, 200f, 31, 1);
+			this.kaddObject(224f, 248f, 31, 1);
+			this.kaddObject(280f, 248f, 31, 1);
+			this.kaddObject(328f, 208f, 31, 1);
+			this.kaddObject(376f, 152f, 31, 1);
+			this.kaddObject(24f, 160f, 67, 2);
+			this.kaddObject(240f, -64f, 67, 2);
+			this.kaddObject(240f, 40f, 67, 2);
+			this.kaddObject(-24f, 280f, 492, 5);
+			this.kaddObject(184f, 280f, 492, 5);
+			this.kaddObject(392f, 280f, 492, 5);
+			break;
+		case 59:
+			this.kaddObject(0f, 0f, 90, 2);
+			this.kaddObject(16f, 144f, 31, 1);
+			this.kaddObject(56f, 184f, 31, 1);
+			this.kaddObject(96f, 216f, 31, 1);
+			this.kaddObject(144f, 240f, 31, 1);
+			this.kaddObject(184f, 240f, 31, 1);
+			this.kaddObject(232f, 216f, 31, 1);
+			this.kaddObject(280f, 184f, 31, 1);
+			this.kaddObject(320f, 152f, 31, 1);
+			this.kaddObject(360f, 120f, 31, 1);
+			this.kaddObject(88f, 88f, 90, 2);
+			this.kaddObject(240f, 8f, 91, 2);
+			this.kaddObject(160f, 88f, 91, 2);
+			this.kaddObject(-64f, 280f, 493, 5);
+			this.kaddObject(48f, 280f, 493, 5);
+			this.kaddObject(160f, 280f, 493, 5);
+			break;
+		case 60:
+			this.kaddObject(104f, 80f, 31, 1);
+			this.kaddObject(64f, 120f, 31, 1);
+			this.kaddObject(152f, 48f, 31, 1);
+			this.kaddObject(200f, 48f, 31, 1);
+			this.kaddObject(288f, 208f, 90, 2);
+			this.kaddObject(248f, 48f, 31, 1);
+			this.kaddObject(304f, 48f, 31, 1);
+			this.kaddObject(352f, 96f, 31, 1);
+			this.kaddObject(400f, 144f, 31, 1);
+			this.kaddObject(216f, 136f, 90, 2);
+			this.kaddObject(128f, 136f, 91, 2);
+			this.kaddObject(-24f, 280f, 493, 5);
+			this.kaddObject(96f, 280f, 493, 5);
+			this.kaddObject(224f, 280f, 493, 5);
+			this.kaddObject(56f, 208f, 91, 2);
+			break;
+		case 61:
+			this.kaddObject(0f, -40f, 364, 2);
+			this.kaddObject(352f, -32f, 364, 2);
+			this.kaddObject(40f, 152f, 31, 1);
+			this.kaddObject(88f, 176f, 31, 1);
+			this.kaddObject(136f, 200f, 31, 1);
+			this.kaddObject(176f, 216f, 31, 1);
+			this.kaddObject(216f, 232f, 31, 1);
+			this.kaddObject(268f, 227f, 31, 1);
+			this.kaddObject(321f, 230f, 31, 1);
+			this.kaddObject(378f, 221f, 31, 1);
+			this.kaddObject(434f, 218f, 31, 1);
+			this.kaddObject(-64f, 280f, 493, 5);
+			this.kaddObject(280f, 280f, 493, 5);
+			break;
+		case 62:
+			this.kaddObject(0f, -32f, 364, 2);
+			this.kaddObject(192f, -32f, 364, 2);
+			this.kaddObject(-72f, 280f, 493, 5);
+			this.kaddObject(128f, 280f, 493, 5);
+			break;
+		case 63:
+			this.kaddObject(0f, -32f, 364, 2);
+			this.kaddObject(128f, -32f, 364, 2);
+			this.kaddObject(256f, -32f, 472, 2);
+			this.kaddObject(-72f, 272f, 493, 5);
+			this.kaddObject(64f, 272f, 493, 5);
+			this.kaddObject(192f, 272f, 493, 5);
+			break;
+		case 64:
+			this.kaddObject(0f, 0f, 364, 2);
+			this.kaddObject(176f, 0f, 364, 2);
+			this.kaddObject(368f, 8f, 364, 2);
+			this.kaddObject(192f, 120f, 31, 1);
+			this.kaddObject(240f, 120f, 31, 1);
+			this.kaddObject(288f, 120f, 31, 1);
+			this.kaddObject(336f, 120f, 31, 1);
+			this.kaddObject(192f, 152f, 31, 1);
+			this.kaddObject(240f, 152f, 31, 1);
+			this.kaddObject(288f, 152f, 31, 1);
+			this.kaddObject(336f, 152f, 31, 1);
+			this.kaddObject(-64f, 280f, 493, 5);
+			this.kaddObject(112f, 280f, 493, 5);
+			this.kaddObject(304f, 280f, 493, 5);
+			break;
+		case 68:
+			this.kaddObject(-32f, 280f, 493, 5);
+			this.kaddObject(16f, 152f, 94, 2);
+			this.kaddObject(128f, 280f, 493, 5);
+			this.kaddObject(288f, 280f, 493, 5);
+			this.kaddObject(328f, 152f, 94, 2);
+			this.kaddObject(160f, 152f, 93, 2);
+			this.kaddObject(32f, 160f, 31, 1);
+			this.kaddObject(80f, 120f, 31, 1);
+			this.kaddObject(136f, 96f, 31, 1);
+			this.kaddObject(192f, 80f, 31, 1);
+			this.kaddObject(240f, 80f, 31, 1);
+			this.kaddObject(304f, 96f, 31, 1);
+			this.kaddObject(464f, 144f, 31, 1);
+			this.kaddObject(352f, 144f, 31, 1);
+			this.kaddObject(416f, 160f, 31, 1);
+			break;
+		case 69:
+			this.kaddObject(-24f, 280f, 493, 5);
+			this.kaddObject(120f, 280f, 493, 5);
+			this.kaddObject(264f, 280f, 493, 5);
+			this.kaddObject(16f, 152f, 94, 2);
+			this.kaddObject(144f, 152f, 93, 2);
+			this.kaddObject(304f, 152f, 93, 2);
+			this.kaddObject(24f, 136f, 31, 1);
+			this.kaddObject(64f, 112f, 31, 1);
+			this.kaddObject(104f, 96f, 31, 1);
+			this.kaddObject(144f, 80f, 31, 1);
+			this.kaddObject(184f, 64f, 31, 1);
+			this.kaddObject(224f, 56f, 31, 1);
+			this.kaddObject(264f, 48f, 31, 1);
+			this.kaddObject(304f, 48f, 31, 1);
+			this.kaddObject(344f, 48f, 31, 1);
+			this.kaddObject(392f, 48f, 31, 1);
+			this.kaddObject(432f, 48f, 31, 1);
+			break;
+		case 70:
+			this.kaddObject(-72f, 288f, 493, 5);
+			this.kaddObject(120f, 280f, 493, 5);
+			this.kaddObject(208f, 280f, 493, 5);
+			this.kaddObject(296f, 280f, 493, 5);
+			this.kaddObject(8f, 160f, 471, 2);
+			this.kaddObject(168f, 32f, 31, 1);
+			this.kaddObject(136f, 32f, 31, 1);
+			this.kaddObject(88f, 72f, 31, 1);
+			this.kaddObject(120f, 104f, 31, 1);
+			this.kaddObject(152f, 128f, 31, 1);
+			this.kaddObject(184f, 160f, 31, 1);
+			this.kaddObject(216f, 192f, 31, 1);
+			this.kaddObject(248f, 224f, 31, 1);
+			this.kaddObject(280f, 224f, 31, 1);
+			this.kaddObject(200f, 64f, 31, 1);
+			this.kaddObject(232f, 96f, 31, 1);
+			this.kaddObject(264f, 128f, 31, 1);
+			this.kaddObject(296f, 160f, 31, 1);
+			this.kaddObject(336f, 192f, 31, 1);
+			this.kaddObject(384f, 208f, 31, 1);
+			this.kaddObject(432f, 208f, 31, 1);
+			this.kaddObject(192f, 0f, 90, 2);
+			this.kaddObject(264f, 72f, 90, 2);
+			this.kaddObject(352f, 104f, 68, 2);
+			break;
+		case 71:
+			this.kaddObject(16f, 160f, 471, 2);
+			this.kaddObject(112f, 160f, 471, 2);
+			this.kaddObject(416f, 160f, 471, 2);
+			this.kaddObject(256f, 96f, 464, 2);
+			this.kaddObject(48f, 16f, 31, 1);
+			this.kaddObject(96f, 48f, 31, 1);
+			this.kaddObject(136f, 88f, 31, 1);
+			this.kaddObject(200f, 88f, 31, 1);
+			this.kaddObject(240f, 56f, 31, 1);
+			this.kaddObject(280f, 16f, 31, 1);
+			this.kaddObject(328f, 48f, 31, 1);
+			this.kaddObject(384f, 80f, 31, 1);
+			this.kaddObject(-64f, 288f, 493, 5);
+			this.kaddObject(40f, 288f, 493, 5);
+			this.kaddObject(184f, 288f, 493, 5);
+			this.kaddObject(328f, 288f, 493, 5);
+			break;
+		case 72:
+			this.kaddObject(16f, 112f, 31, 1);
+			this.kaddObject(56f, 112f, 31, 1);
+			this.kaddObject(96f, 112f, 31, 1);
+			this.kaddObject(136f, 104f, 31, 1);
+			this.kaddObject(176f, 88f, 31, 1);
+			this.kaddObject(216f, 64f, 31, 1);
+			this.kaddObject(256f, 56f, 31, 1);
+			this.kaddObject(296f, 48f, 31, 1);
+			this.kaddObject(336f, 48f, 31, 1);
+			this.kaddObject(-72f, 288f, 493, 5);
+			this.kaddObject(24f, 288f, 493, 5);
+			this.kaddObject(184f, 288f, 493, 5);
+			this.kaddObject(256f, 184f, 477, 2);
+			this.kaddObject(88f, 160f, 471, 2);
+			this.kaddObject(256f, 120f, 469, 2);
+			this.kaddObject(8f, 160f, 471, 2);
+			break;
+		case 73:
+			this.kaddObject(-56f, 288f, 493, 5);
+			this.kaddObject(32f, 288f, 493, 5);
+			this.kaddObject(126f, 288f, 493, 5);
+			this.kaddObject(222f, 288f, 493, 5);
+			this.kaddObject(280f, 288f, 493, 5);
+			this.kaddObject(16f, 176f, 469, 2);
+			this.kaddObject(184f, 176f, 469, 2);
+			this.kaddObject(104f, 176f, 470, 2);
+			this.kaddObject(352f, 184f, 480, 2);
+			this.kaddObject(272f, 184f, 478, 2);
+			this.kaddObject(24f, 72f, 31, 1);
+			this.kaddObject(88f, 72f, 31, 1);
+			this.kaddObject(152f, 72f, 31, 1);
+			this.kaddObject(216f, 72f, 31, 1);
+			this.kaddObject(280f, 72f, 31, 1);
+			this.kaddObject(344f, 72f, 31, 1);
+			this.kaddObject(56f, 120f, 31, 1);
+			this.kaddObject(120f, 120f, 31, 1);
+			this.kaddObject(184f, 120f, 31, 1);
+			this.kaddObject(248f, 120f, 31, 1);
+			this.kaddObject(312f, 120f, 31, 1);
+			this.kaddObject(384f, 120f, 31, 1);
+			this.kaddObject(432f, 120f, 31, 1);
+			this.kaddObject(472f, 120f, 31, 1);
+			this.kaddObject(408f, 72f, 31, 1);
+			break;
+		case 74:
+			this.kaddObject(0f, 176f, 469, 2);
+			this.kaddObject(0f, 176f, 469, 2);
+			this.kaddObject(88f, 176f, 469, 2);
+			this.kaddObject(312f, 176f, 469, 2);
+			this.kaddObject(400f, 176f, 469, 2);
+			this.kaddObject(56f, 104f, 31, 1);
+			this.kaddObject(120f, 112f, 31, 1);
+			this.kaddObject(176f, 152f, 31, 1);
+			this.kaddObject(232f, 208f, 31, 1);
+			this.kaddObject(280f, 152f, 31, 1);
+			this.kaddObject(336f, 128f, 31, 1);
+			this.kaddObject(392f, 112f, 31, 1);
+			this.kaddObject(224f, -32f, 67, 2);
+			this.kaddObject(-72f, 288f, 493, 5);
+			this.kaddObject(32f, 288f, 493, 5);
+			this.kaddObject(224f, 280f, 493, 5);
+			this.kaddObject(312f, 288f, 493, 5);
+			this.kaddObject(168f, 288f, 492, 5);
+			break;
+		case 75:
+			this.kaddObject(64f, 176f, 470, 2);
+			this.kaddObject(152f, 184f, 479, 2);
+			this.kaddObject(240f, 184f, 478, 2);
+			this.kaddObject(72f, 144f, 31, 1);
+			this.kaddObject(32f, 176f, 31, 1);
+			this.kaddObject(0f, 216f, 31, 1);
+			this.kaddObject(120f, 144f, 31, 1);
+			this.kaddObject(168f, 144f, 31, 1);
+			this.kaddObject(224f, 144f, 31, 1);
+			this.kaddObject(272f, 144f, 31, 1);
+			this.kaddObject(328f, 168f, 31, 1);
+			this.kaddObject(368f, 200f, 31, 1);
+			this.kaddObject(408f, 232f, 31, 1);
+			this.kaddObject(0f, 288f, 493, 5);
+			this.kaddObject(64f, 288f, 493, 5);
+			this.kaddObject(160f, 288f, 493, 5);
+			break;
+		case 76:
+			this.kaddObject(-64f, 288f, 493, 5);
+			this.kaddObject(40f, 288f, 493, 5);
+			this.kaddObject(32f, 176f, 470, 2);
+			this.kaddObject(104f, 192f, 480, 2);
+			this.kaddObject(320f, 168f, 483, 5);
+			this.kaddObject(360f, 176f, 470, 2);
+			this.kaddObject(360f, 136f, 477, 2);
+			this.kaddObject(64f, 136f, 479, 2);
+			this.kaddObject(360f, 80f, 479, 2);
+			this.kaddObject(8f, 144f, 31, 1);
+			this.kaddObject(48f, 120f, 31, 1);
+			this.kaddObject(88f, 104f, 31, 1);
+			this.kaddObject(312f, 32f, 31, 1);
+			this.kaddObject(352f, 32f, 31, 1);
+			this.kaddObject(392f, 32f, 31, 1);
+			this.kaddObject(432f, 32f, 31, 1);
+			this.kaddObject(128f, 112f, 31, 1);
+			this.kaddObject(168f, 136f, 31, 1);
+			this.kaddObject(208f, 136f, 31, 1);
+			this.kaddObject(248f, 120f, 31, 1);
+			this.kaddObject(288f, 104f, 31, 1);
+			this.kaddObject(328f, 80f, 31, 1);
+			this.kaddObject(280f, 288f, 493, 5);
+			break;
+		case 77:
+			this.kaddObject(32f, 176f, 470, 2);
+			this.kaddObject(176f, 176f, 470, 2);
+			this.kaddObject(16f, 8f, 90, 2);
+			this.kaddObject(312f, 8f, 90, 2);
+			this.kaddObject(336f, 208f, 91, 2);
+			this.kaddObject(8f, 136f, 31, 1);
+			this.kaddObject(88f, 136f, 31, 1);
+			this.kaddObject(128f, 136f, 31, 1);
+			this.kaddObject(168f, 136f, 31, 1);
+			this.kaddObject(208f, 136f, 31, 1);
+			this.kaddObject(248f, 168f, 31, 1);
+			this.kaddObject(248f, 136f, 31, 1);
+			this.kaddObject(248f, 104f, 31, 1);
+			this.kaddObject(280f, 136f, 31, 1);
+			this.kaddObject(312f, 136f, 31, 1);
+			this.kaddObject(344f, 136f, 31, 1);
+			this.kaddObject(280f, 104f, 31, 1);
+			this.kaddObject(280f, 168f, 31, 1);
+			this.kaddObject(312f, 168f, 31, 1);
+			this.kaddObject(312f, 104f, 31, 1);
+			this.kaddObject(280f, 72f, 31, 1);
+			this.kaddObject(280f, 200f, 31, 1);
+			this.kaddObject(48f, 136f, 31, 1);
+			this.kaddObject(-48f, 288f, 493, 5);
+			this.kaddObject(104f, 288f, 493, 5);
+			this.kaddObject(272f, 280f, 493, 5);
+			break;
+		case 80:
+			this.kaddObject(144f, 104f, 485, 5);
+			this.kaddObject(80f, 24f, 90, 2);
+			this.kaddObject(152f, 96f, 90, 2);
+			this.kaddObject(232f, 96f, 91, 2);
+			this.kaddObject(312f, 16f, 91, 2);
+			this.kaddObject(8f, 120f, 31, 1);
+			this.kaddObject(56f, 136f, 31, 1);
+			this.kaddObject(104f, 160f, 31, 1);
+			this.kaddObject(144f, 184f, 31, 1);
+			this.kaddObject(184f, 208f, 31, 1);
+			this.kaddObject(224f, 224f, 31, 1);
+			this.kaddObject(264f, 224f, 31, 1);
+			this.kaddObject(312f, 224f, 31, 1);
+			this.kaddObject(360f, 200f, 31, 1);
+			this.kaddObject(400f, 168f, 31, 1);
+			this.kaddObject(-32f, 280f, 493, 5);
+			this.kaddObject(72f, 280f, 493, 5);
+			this.kaddObject(176f, 280f, 493, 5);
+			this.kaddObject(280f, 280f, 493, 5);
+			break;
+		case 81:
+			this.kaddObject(216f, -40f, 476, 5);
+			this.kaddObject(416f, -40f, 476, 5);
+			this.kaddObject(0f, -48f, 476, 5);
+			this.kaddObject(328f, 144f, 31, 1);
+			this.kaddObject(368f, 144f, 31, 1);
+			this.kaddObject(416f, 144f, 31, 1);
+			this.kaddObject(464f, 144f, 31, 1);
+			this.kaddObject(48f, 136f, 31, 1);
+			this.kaddObject(88f, 136f, 31, 1);
+			this.kaddObject(128f, 136f, 31, 1);
+			this.kaddObject(168f, 136f, 31, 1);
+			this.kaddObject(-16f, 280f, 492, 5);
+			this.kaddObject(200f, 280f, 492, 5);
+			this.kaddObject(400f, 272f, 492, 5);
+			break;
+		case 82:
+			this.kaddObject(48f, -48f, 476, 5);
+			this.kaddObject(296f, -48f, 476, 5);
+			this.kaddObject(16f, 136f, 31, 1);
+			this.kaddObject(56f, 136f, 31, 1);
+			this.kaddObject(96f, 136f, 31, 1);
+			this.kaddObject(136f, 136f, 31, 1);
+			this.kaddObject(176f, 136f, 31, 1);
+			this.kaddObject(216f, 144f, 31, 1);
+			this.kaddObject(256f, 160f, 31, 1);
+			this.kaddObject(296f, 176f, 31, 1);
+			this.kaddObject(336f, 176f, 31, 1);
+			this.kaddObject(384f, 176f, 31, 1);
+			this.kaddObject(32f, 280f, 492, 5);
+			this.kaddObject(280f, 280f, 492, 5);
+			break;
+		case 150:
+			this.kaddObject(0f, 50f, 67, 2);
+			this.kaddObject(24f, 264f, 31, 1);
+			this.kaddObject(88f, 248f, 31, 1);
+			this.kaddObject(160f, 224f, 31, 1);
+			this.kaddObject(216f, 184f, 31, 1);
+			this.kaddObject(264f, 128f, 31, 1);
+			this.kaddObject(328f, 88f, 31, 1);
+			this.kaddObject(-11f, 286f, 491, 5);
+			break;
+		case 151:
+			this.kaddObject(192f, 120f, 67, 2);
+			this.kaddObject(48f, 48f, 31, 1);
+			this.kaddObject(96f, 48f, 31, 1);
+			this.kaddObject(152f, 48f, 31, 1);
+			this.kaddObject(208f, 48f, 31, 1);
+			this.kaddObject(264f, 48f, 31, 1);
+			this.kaddObject(312f, 48f, 31, 1);
+			this.kaddObject(184f, 280f, 491, 5);
+			break;
+		case 152:
+			this.kaddObject(192f, 160f, 67, 2);
+			this.kaddObject(376f, 24f, 31, 1);
+			this.kaddObject(96f, 48f, 31, 1);
+			this.kaddObject(152f, 80f, 31, 1);
+			this.kaddObject(208f, 104f, 31, 1);
+			this.kaddObject(264f, 88f, 31, 1);
+			this.kaddObject(312f, 48f, 31, 1);
+			this.kaddObject(184f, 280f, 491, 5);
+			break;
+		case 153:
+			this.kaddObject(192f, -8f, 67, 2);
+			this.kaddObject(344f, 192f, 31, 1);
+			this.kaddObject(96f, 192f, 31, 1);
+			this.kaddObject(144f, 192f, 31, 1);
+			this.kaddObject(200f, 192f, 31, 1);
+			this.kaddObject(248f, 192f, 31, 1);
+			this.kaddObject(296f, 192f, 31, 1);
+			this.kaddObject(184f, 280f, 491, 5);
+			break;
+		case 154:
+			this.kaddObject(152f, 240f, 68, 2);
+			this.kaddObject(280f, 136f, 31, 1);
+			this.kaddObject(96f, 104f, 31, 1);
+			this.kaddObject(144f, 128f, 31, 1);
+			this.kaddObject(328f, 136f, 31, 1);
+			this.kaddObject(192f, 160f, 31, 1);
+			this.kaddObject(240f, 160f, 31, 1);
+			this.kaddObject(152f, 280f, 492, 5);
+			break;
+		case 155:
+			this.kaddObject(152f, 0f, 68, 2);
+			this.kaddObject(280f, 120f, 31, 1);
+			this.kaddObject(104f, 192f, 31, 1);
+			this.kaddObject(144f, 152f, 31, 1);
+			this.kaddObject(320f, 152f, 31, 1);
+			this.kaddObject(192f, 120f, 31, 1);
+			this.kaddObject(232f, 80f, 31, 1);
+			this.kaddObject(152f, 280f, 492, 5);
+			break;
+		case 156:
+			this.kaddObject(144f, 120f, 68, 2);
+			this.kaddObject(248f, 48f, 31, 1);
+			this.kaddObject(104f, 216f, 31, 1);
+			this.kaddObject(152f, 216f, 31, 1);
+			this.kaddObject(200f, 216f, 31, 1);
+			this.kaddObject(248f, 216f, 31, 1);
+			this.kaddObject(296f, 216f, 31, 1);
+			this.kaddObject(104f, 48f, 31, 1);
+			this.kaddObject(296f, 48f, 31, 1);
+			this.kaddObject(152f, 48f, 31, 1);
+			this.kaddObject(200f, 48f, 31, 1);
+			this.kaddObject(152f, 280f, 492, 5);
+			break;
+		case 157:
+			this.kaddObject(184f, 80f, 31, 1);
+			this.kaddObject(248f, 160f, 31, 1);
+			this.kaddObject(384f, 80f, 31, 1);
+			this.kaddObject(352f, 120f, 31, 1);
+			this.kaddObject(312f, 160f, 31, 1);
+			this.kaddObject(280f, 200f, 31, 1);
+			this.kaddObject(72f, 128f, 31, 1);
+			this.kaddObject(216f, 120f, 31, 1);
+			this.kaddObject(104f, 80f, 31, 1);
+			this.kaddObject(144f, 40f, 31, 1);
+			break;
+		case 158:
+			this.kaddObject(200f, 216f, 31, 1);
+			this.kaddObject(384f, 120f, 31, 1);
+			this.kaddObject(352f, 120f, 31, 1);
+			this.kaddObject(328f, 120f, 31, 1);
+			this.kaddObject(232f, 216f, 31, 1);
+			this.kaddObject(72f, 80f, 31, 1);
+			this.kaddObject(168f, 216f, 31, 1);
+			this.kaddObject(104f, 80f, 31, 1);
+			this.kaddObject(136f, 80f, 31, 1);
+			this.kaddObject(168f, 80f, 31, 1);
+			this.kaddObject(264f, 216f, 31, 1);
+			this.kaddObject(416f, 120f, 31, 1);
+			break;
+		case 159:
+			this.kaddObject(184f, 176f, 31, 1);
+			this.kaddObject(216f, 144f, 31, 1);
+			this.kaddObject(184f, 144f, 31, 1);
+			this.kaddObject(152f, 144f, 31, 1);
+			this.kaddObject(216f, 176f, 31, 1);
+			this.kaddObject(152f, 112f, 31, 1);
+			this.kaddObject(152f, 176f, 31, 1);
+			this.kaddObject(184f, 112f, 31, 1);
+			this.kaddObject(216f, 112f, 31, 1);
+			this.kaddObject(248f, 112f, 31, 1);
+			this.kaddObject(248f, 176f, 31, 1);
+			this.kaddObject(248f, 144f, 31, 1);
+			break;
+		case 160:
+			this.kaddObject(184f, 208f, 31, 1);
+			this.kaddObject(312f, 144f, 31, 1);
+			this.kaddObject(96f, 144f, 31, 1);
+			this.kaddObject(152f, 144f, 31, 1);
+			this.kaddObject(216f, 208f, 31, 1);
+			this.kaddObject(152f, 112f, 31, 1);
+			this.kaddObject(152f, 176f, 31, 1);
+			this.kaddObject(184f, 80f, 31, 1);
+			this.kaddObject(216f, 80f, 31, 1);
+			this.kaddObject(248f, 112f, 31, 1);
+			this.kaddObject(248f, 176f, 31, 1);
+			this.kaddObject(248f, 144f, 31, 1);
+			break;
+		case 161:
+			this.kaddObject(56f, 176f, 31, 1);
+			this.kaddObject(312f, 176f, 31, 1);
+			this.kaddObject(88f, 176f, 31, 1);
+			this.kaddObject(120f, 144f, 31, 1);
+			this.kaddObject(24f, 144f, 31, 1);
+			this.kaddObject(152f, 112f, 31, 1);
+			this.kaddObject(344f, 176f, 31, 1);
+			this.kaddObject(184f, 80f, 31, 1);
+			this.kaddObject(216f, 80f, 31, 1);
+			this.kaddObject(248f, 112f, 31, 1);
+			this.kaddObject(376f, 144f, 31, 1);
+			this.kaddObject(280f, 144f, 31, 1);
+			break;
+		case 162:
+			this.kaddObject(224f, 64f, 31, 1);
+			this.kaddObject(352f, 64f, 31, 1);
+			this.kaddObject(96f, 216f, 31, 1);
+			this.kaddObject(24f, 136f, 31, 1);
+			this.kaddObject(400f, 136f, 31, 1);
+			this.kaddObject(96f, 64f, 31, 1);
+			this.kaddObject(168f, 136f, 31, 1);
+			this.kaddObject(224f, 216f, 31, 1);
+			this.kaddObject(360f, 216f, 31, 1);
+			this.kaddObject(288f, 136f, 31, 1);
+			break;
+		default:
+			return;
+		}
+		if (this.newmap == this.newmap / 10 * 10)
+		{
+			int bonusRoll = this.VSRAND2(0, 3);
+			if (bonusRoll == 0)
+			{
+				this.kaddObject(60f, (float)this.VSRAND2(20, 250), 328, 3);
+			}
+			if (bonusRoll == 1)
+			{
+				this.kaddObject(60f, (float)this.VSRAND2(20, 250), 328, 3);
+			}
+			if (xGameVar.Per2X == 0)
+			{
+				if (bonusRoll == 2)
+				{
+					this.kaddObject(60f, (float)this.VSRAND2(20, 250), 496, 3);
+				}
+				if (bonusRoll == 3)
+				{
+					this.kaddObject(60f, (float)this.VSRAND2(20, 250), 496, 3);
+				}
+			}
+			else
+			{
+				if (bonusRoll == 2)
+				{
+					this.kaddObject(60f, (float)this.VSRAND2(20, 250), 328, 3);
+				}
+				if (bonusRoll == 3)
+				{
+					this.kaddObject(60f, (float)this.VSRAND2(20, 250), 328, 3);
+				}
+			}
+		}
+		if (xGameVar.GarfieldBonusActive == 0)
+		{
+			int bonusInterval = this.VSRAND2(8, 12);
+			if (this.newmap == this.newmap / bonusInterval * bonusInterval)
+			{
+				this.kaddObject(500f, (float)this.VSRAND2(20, 150), 325, 2);
+			}
+		}
+	}
+}
