@@ -1,7 +1,160 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public partial class GamePlay : MonoBehaviour
 {
+	public enum GameState
+	{
+		PLAY,
+		PAUSE,
+		END_SCREEN
+	}
+
+	public static GamePlay instance;
+
+	private int[] CoinsTab = new int[10] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9 };
+	// map patterns of NewObject, by distance
+	private int[] Level0 = new int[32] { 42, 43, 44, 45, 46, 47, 48, 49, 50, 51, 52, 53, 54, 55, 56, 57, 58, 59, 60, 61, 62, 63, 64, 150, 151, 152, 153, 154, 155, 156, 157, 158 };
+	private int[] Level1 = new int[32] { 42, 43, 44, 45, 46, 47, 48, 49, 50, 51, 52, 53, 54, 55, 56, 57, 58, 59, 60, 61, 62, 63, 64, 68, 69, 70, 71, 72, 73, 74, 75, 76 };
+	private int[] Level2 = new int[32] { 55, 56, 57, 58, 59, 60, 61, 62, 63, 64, 68, 69, 70, 71, 72, 73, 74, 75, 76, 77, 80, 81, 82, 150, 151, 152, 153, 154, 155, 156, 157, 158 };
+	private int[] Level3 = new int[32] { 59, 60, 61, 62, 63, 64, 68, 69, 70, 71, 72, 73, 74, 75, 76, 77, 80, 81, 82, 150, 151, 152, 153, 154, 155, 156, 157, 158, 159, 160, 161, 162 };
+	// missile patterns of NewObject, by distance
+	private int[] Level1M = new int[22] { 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 23, 24 };
+	private int[] Level2M = new int[22] { 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 23, 24, 25, 26, 27, 28, 29, 30, 31 };
+	private int[] Level3M = new int[22] { 20, 21, 22, 23, 24, 25, 26, 27, 28, 29, 30, 31, 32, 33, 34, 35, 36, 37, 38, 39, 40, 41 };
+	// items of a mission group, three a set
+	private int[] RandomMission = new int[60] { 0, 4, 8, 3, 7, 2, 6, 1, 5, 0, 4, 8, 3, 7, 2, 6, 1, 5, 0, 4, 8, 3, 7, 2, 6, 1, 5, 0, 4, 8, 3, 7, 2, 6, 1, 5, 0, 4, 8, 3, 7, 2, 6, 1, 5, 0, 4, 8, 3, 7, 2, 6, 1, 5, 0, 4, 8, 3, 7, 2 };
+	// the achievement banner's transparency over its 300 ticks
+	private int[] MSG_TRSP = BuildTable(302, i => System.Math.Min(255, System.Math.Min(i, 301 - i) * 16));
+	// the lasagna counter's slide-in, by ticks since the run began
+	private int[] lasagnaApparition = BuildTable(442, i => System.Math.Max(0, 400 - 10 * i));
+
+	private GameState gameState;
+	private int newmap;
+	private int CSSCN;
+	private int MissileNoMap;
+	private float[] MissileX = new float[10];
+	private float[] MissileY = new float[10];
+	private int StartLevel;
+	private int MainScreenShow;
+	private int ShowMissionsText;
+	private int ApparitionC;
+	private bool pauseMenuInit;
+	private float BSpeedCount;
+	private int Tremblement;
+	private int FlurrySkate;
+	private int FlurrySuperGarfield;
+	private int FlurryPooky;
+	private int ss_cmap;
+	private bool KeyEnter;
+	private bool KeyEsc;
+	private int scene_count;
+	private bool alertviewFlag;
+	private int x;
+	private int flag1;
+	private int flag2;
+	private int flag3;
+	private double[] incCompter = new double[4];
+	private string meter = "0000";
+	private string pieces = "0000";
+	private string lasagnes = "000";
+	private string txt5;
+	private List<object> achievementPool = new List<object>();
+	private bool achievementDone;
+	private int animColor;
+	private string title;
+	private string subtitle1;
+	private string subtitle2;
+	private int thumbnailAnim;
+	private Color color;
+
+	private static int[] BuildTable(int length, System.Func<int, int> value)
+	{
+		int[] table = new int[length];
+		for (int i = 0; i < length; i++)
+		{
+			table[i] = value(i);
+		}
+		return table;
+	}
+
+	void Awake()
+	{
+		instance = this;
+	}
+
+	// a whole number from min to max, both included
+	private int VSRAND2(int min, int max)
+	{
+		return Random.Range(min, max + 1);
+	}
+
+	// adds an object to the slice being filled; a flying one (type 3) takes a free missile slot, its x from the screen's right edge
+	private void kaddObject(float x, float y, int anim, int type)
+	{
+		if (type == 3)
+		{
+			int slot = System.Array.IndexOf(xGameVar.MissileActive, 0);
+			if (slot >= 0)
+			{
+				xGameVar.MissileActive[slot] = 1;
+				xGameVar.MissileANM[slot] = anim;
+				MissileX[slot] = 480f + x;
+				MissileY[slot] = y;
+				VSAnimation.instance.animControlTAB[405 + slot] = 0;
+			}
+			return;
+		}
+		if (this.CSSCN == 0 && xGameVar.CCount < 64)
+		{
+			xGameVar.CMapType[xGameVar.CCount] = type;
+			xGameVar.CX[xGameVar.CCount] = x;
+			xGameVar.CY[xGameVar.CCount] = y;
+			xGameVar.CANM[xGameVar.CCount] = anim;
+			xGameVar.CCount++;
+		}
+		if (this.CSSCN == 1 && xGameVar.CCount2 < 64)
+		{
+			xGameVar.CMapType2[xGameVar.CCount2] = type;
+			xGameVar.CX2[xGameVar.CCount2] = x;
+			xGameVar.CY2[xGameVar.CCount2] = y;
+			xGameVar.CANM2[xGameVar.CCount2] = anim;
+			xGameVar.CCount2++;
+		}
+	}
+
+	private void PlayMusic()
+	{
+		VSAudio.instance.NorriliaLoadMusic("gameplay");
+		VSAudio.instance.NorriliaVolumeMusic(xGameVar.Music);
+		VSAudio.instance.NorriliaPlayMusic(true);
+	}
+
+	// when the three missions are done, the next set
+	private void MissionComplet()
+	{
+		if (xGameVar.Mission_Ok[0] == 1 && xGameVar.Mission_Ok[1] == 1 && xGameVar.Mission_Ok[2] == 1)
+		{
+			xGameVar.CurrentMission = System.Math.Min(xGameVar.CurrentMission + 1, 9);
+			this.initMissions();
+		}
+	}
+
+	// the body and FX picked in the Labs, on Garfield
+	public void ShowClothing()
+	{
+		int animToUse = 312;
+		int frame = xGameVar.GameLabsCurrentBody + 1;
+		if (frame > 15)
+		{
+			frame -= 15;
+			animToUse = 313;
+		}
+		VSAnimation.instance.NorriliaAnimationSolo(animToUse, xGameVar.GarfieldPosX, xGameVar.GarfieldPosY, 7f, false, false, 255, 0, 440, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites, frame);
+		int fxAnim = System.Convert.ToInt32(VSLocalization.instance.ATXTL("GLABFXANIM", xGameVar.GameLabsCurrentFx));
+		VSAnimation.instance.NorriliaAnimation(fxAnim, xGameVar.GarfieldPosX, xGameVar.GarfieldPosY, 8f, false, false, 255, 0, 441, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites);
+	}
+
     private void NewObject()
 {
 		this.newmap++;

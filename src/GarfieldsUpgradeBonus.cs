@@ -111,12 +111,12 @@ public class GarfieldsUpgradeBonus : MonoBehaviour
 							xGameVar.BONUS4_CURRENT++;
 							break;
 						}
-						xGameVar.TotalCoins -= (int)VSLocalization.instance.ATXTL2(new string[3]
+						xGameVar.TotalCoins -= Convert.ToInt32((string)VSLocalization.instance.ATXTL2(new string[3]
 						{
 							"BONUS",
 							"BONUS" + (currentBonus + 1),
 							"LEVEL"
-						})[xVarCurBonus + 1]["PRICE"];
+						})[xVarCurBonus + 1]["PRICE"]);
 					}
 				}, VSLocalization.instance.TXTL("ALERTMESSAGE", "OK"), VSLocalization.instance.TXTL("ALERTMESSAGE", "CANCEL"));
 			}

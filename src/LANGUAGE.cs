@@ -1,0 +1,11 @@
+public enum LANGUAGE
+{
+	EN,
+	FR,
+	ES,
+	IT,
+	DE,
+	RU,
+	PT,
+	CH
+}
