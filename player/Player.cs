@@ -13,6 +13,9 @@ public class Player
 {
 	public bool quit;
 
+	// exceptions thrown by the scripts' messages: as in the engine, each is logged and the frame goes on
+	public int errors;
+
 	private readonly HashSet<Component> _started = new HashSet<Component>();
 	private readonly List<IEnumerator> _coroutines = new List<IEnumerator>();
 	private readonly GameObject _quitCamera;
@@ -92,6 +95,20 @@ public class Player
 		}
 	}
 
+	private object Send(MonoBehaviour behaviour, string message)
+	{
+		try
+		{
+			return behaviour.SendMessage(message);
+		}
+		catch (Exception e)
+		{
+			errors++;
+			Console.Error.WriteLine(e);
+			return null;
+		}
+	}
+
 	private static T Screen<T>() where T : MonoBehaviour, new()
 	{
 		GameObject screen = new GameObject(typeof(T).Name);
@@ -117,11 +134,11 @@ public class Player
 			{
 				continue;
 			}
-			if (_started.Add(behaviour) && behaviour.SendMessage("Start") is IEnumerator coroutine)
+			if (_started.Add(behaviour) && Send(behaviour, "Start") is IEnumerator coroutine)
 			{
 				_coroutines.Add(coroutine);
 			}
-			behaviour.SendMessage("Update");
+			Send(behaviour, "Update");
 		}
 		foreach (IEnumerator coroutine in _coroutines.ToList())
 		{
@@ -136,7 +153,7 @@ public class Player
 			{
 				if (behaviour.enabled && (message == "OnGUI" || behaviour.camera != null))
 				{
-					behaviour.SendMessage(message);
+					Send(behaviour, message);
 				}
 			}
 		}
@@ -213,7 +230,7 @@ public class Player
 			}
 			foreach (MonoBehaviour behaviour in pressed.components.OfType<MonoBehaviour>())
 			{
-				behaviour.SendMessage("OnMouseDown");
+				Send(behaviour, "OnMouseDown");
 			}
 			return string.Empty;
 		}

@@ -112,6 +112,7 @@ public class VSGui : MonoBehaviour
 		_alertButtons = new string[] { first, second };
 		_alertCallback = callback;
 		_pressPoint = Nowhere;
+		_scrollPressed = false;
 	}
 
 	private Rect AlertButtonRect(int k)
