@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
 using Xunit;
 
 public class RulesTests
@@ -8,5 +11,101 @@ public class RulesTests
 		Assert.Equal("0:0:0", VSServerTime.intTimeToString(0));
 		Assert.Equal("23:59:59", VSServerTime.intTimeToString(86399));
 		Assert.Equal("1:2:3", VSServerTime.intTimeToString(3723));
+	}
+
+	[Fact]
+	public void ButtonTakesOnlyAPressAndReleaseBothInside()
+	{
+		Game game = new Game();
+		Assert.StartsWith("screen Title", game.Do("drag 100 185 300 100", "screen"));
+		Assert.StartsWith("screen Title", game.Do("drag 300 100 100 185", "screen"));
+		Assert.StartsWith("screen HowToPlay", game.Do("click 100 185", "screen"));
+	}
+
+	[Fact]
+	public void ScrollZoneFollowsADragWithinItsEndsAndADragIsNoTap()
+	{
+		Game game = new Game();
+		xGameVar.TotalCoins = 5000;
+		game.Do("click 80 280", "click 85 117", "frames 40", "drag 300 150 400 150");
+		Assert.Contains("label 200,205 \"T-SHIRT\"", game.Screen());
+		for (int i = 0; i < 5; i++)
+		{
+			game.Do("drag 460 150 60 150");
+		}
+		string end = game.Screen();
+		Assert.Contains("label 460,205 \"DOCTOR\"", end);
+		Assert.DoesNotContain("alert open", end);
+		Assert.Equal(5000, xGameVar.TotalCoins);
+	}
+
+	[Fact]
+	public void AlertHoldsEveryOtherButtonAndAnswersWithTheButtonClicked()
+	{
+		Game game = new Game();
+		xGameVar.TotalCoins = 5000;
+		game.Do("click 80 280", "click 85 117", "frames 40", "click 200 150", "click 445 295");
+		Assert.Contains("screen GarfieldsLabsClothingBody", game.Screen());
+		Assert.Contains("alert open", game.Screen());
+		game.Do("click 180 210", "frames 1");
+		Assert.DoesNotContain("alert open", game.Screen());
+		Assert.Equal(1, xGameVar.GameLabsCurrentBody);
+		Assert.Contains("screen GarfieldsLabs\n", game.Do("click 445 295", "frames 1", "screen"));
+	}
+
+	[Fact]
+	public void AnimationShowsTheFrameOfItsSlotAndAdvancesIt()
+	{
+		new Game(toTitle: false);
+		_Info[][] animInfo = { new[] { new _Info { VRam = 0 }, new _Info { VRam = 1, PosX = 5 }, new _Info { VRam = 2 } } };
+		VSTEXTURE2D[] sprites = new[] { "a", "b", "c" }.Select(n => new VSTEXTURE2D { width = 10, height = 10, texture = new Texture2D(10, 10) { name = n } }).ToArray();
+		VSAnimation animation = VSAnimation.instance;
+		Drawn.frame.Clear();
+		for (int i = 0; i < 4; i++)
+		{
+			animation.NorriliaAnimation(0, 20f, 30f, 0f, false, false, 255, 0, 5, animInfo, sprites);
+		}
+		animation.NorriliaAnimation(0, 20f, 30f, 0f, false, false, 255, -1, 5, animInfo, sprites);
+		animation.NorriliaAnimation(0, 20f, 30f, 0f, false, false, 0, 0, 5, animInfo, sprites);
+		animation.NorriliaAnimationSolo(0, 20f, 30f, 0f, false, false, 255, 0, 5, animInfo, sprites, 4);
+		Assert.Equal(new[] { "a", "b", "c", "a", "b", "b" }, Drawn.frame.Select(d => d.what));
+		Assert.Equal(25f, Drawn.frame[1].rect.x);
+		Assert.Equal(300, animation.animControlTAB[5]);
+		Assert.Equal(0f, animation.Apparition[9]);
+		Assert.Equal(480f, animation.Apparition[49]);
+		animation.resetAllAnimControl();
+		Assert.Equal(0, animation.animControlTAB[5]);
+	}
+
+	[Fact]
+	public void LocalizationReadsTextsArraysAndPaths()
+	{
+		new Game(toTitle: false);
+		VSLocalization texts = VSLocalization.instance;
+		Assert.Equal("GARFIELD'S LABS", texts.TXTL("TITLESCREEN", "GARFIELDSLABS"));
+		Assert.Equal("SKATE", texts.TXTL2("BONUS", "BONUS2", "NAME"));
+		Assert.Equal("513", texts.ATXTL("GLABFXANIM", 3));
+		Assert.Equal(18, texts.ATXTLCNT("GLABBODYARRAY"));
+		Assert.Equal("FLY 200 M AS SUPER GARFIELD", (string)texts.ATXTL2("MISSIONS", "ARRAYMISSIONS")[1][4]["TITLE"]);
+		Assert.Throws<KeyNotFoundException>(() => texts.TXTL("TITLESCREEN", "NONE"));
+	}
+
+	[Theory]
+	[InlineData(180f, 0, 0, 1)]
+	[InlineData(45f, 0, 3, 0)]
+	[InlineData(22f, 10, 0, 0)]
+	[InlineData(23f, 200, 0, 0)]
+	[InlineData(225f, 1000, 0, 0)]
+	public void WheelPrizeFollowsWhereItStops(float frameWheel, int coins, int lasagnas, int stars)
+	{
+		Game game = new Game();
+		game.Do("click 320 275", "frames 2");
+		GarfieldsSpinWheel wheel = GameObject.Find("GarfieldsSpinWheel").GetComponent<GarfieldsSpinWheel>();
+		Game.Set(wheel, "btnSpinState", 0);
+		Game.Set(wheel, "spinForce", 0.1f);
+		Game.Set(wheel, "frameWheel", frameWheel);
+		Game.Set(wheel, "addToScore", true);
+		game.Do("frames 2");
+		Assert.Equal((coins, lasagnas, stars), (xGameVar.TotalCoins, xGameVar.LasagneCount, xGameVar.Stats_WheelStars));
 	}
 }
