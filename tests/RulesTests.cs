@@ -109,3 +109,71 @@ public class RulesTests
 		Assert.Equal((coins, lasagnas, stars), (xGameVar.TotalCoins, xGameVar.LasagneCount, xGameVar.Stats_WheelStars));
 	}
 }
+
+public class NewObjectTests
+{
+	private readonly GamePlay _run;
+
+	public NewObjectTests()
+	{
+		new Game(toTitle: false);
+		_run = GamePlay.instance;
+	}
+
+	private void Slice(int newmap)
+	{
+		System.Array.Clear(xGameVar.MissileActive);
+		System.Array.Clear(xGameVar.MissileANM);
+		xGameVar.CCount = 5;
+		Game.Set(_run, "newmap", newmap - 1);
+		Game.Call(_run, "NewObject");
+	}
+
+	[Fact]
+	public void FirstSlicesAreEmptyThenAPatternByDistance()
+	{
+		Slice(1);
+		Assert.Equal(0, xGameVar.CCount);
+		Slice(2);
+		Assert.True(xGameVar.CCount > 0);
+	}
+
+	[Fact]
+	public void MissilesComeEveryFifthSliceThenEveryFourth()
+	{
+		Slice(5);
+		Assert.Contains(1, xGameVar.MissileActive);
+		Slice(6);
+		Assert.DoesNotContain(1, xGameVar.MissileActive);
+		Slice(24);
+		Assert.Contains(1, xGameVar.MissileActive);
+		Slice(25);
+		Assert.DoesNotContain(1, xGameVar.MissileActive);
+	}
+
+	[Fact]
+	public void EveryTenthSliceBringsAPickUpAndNoSecondDoubleCoins()
+	{
+		xGameVar.Per2X = 1;
+		for (int i = 0; i < 5; i++)
+		{
+			Slice(30);
+			Assert.Contains(328f, xGameVar.MissileANM);
+			Assert.DoesNotContain(496f, xGameVar.MissileANM);
+		}
+	}
+
+	[Fact]
+	public void SkateBonusFillsEveryOtherSliceWithItsOwnPatterns()
+	{
+		xGameVar.GarfieldBonusActive = 2;
+		Slice(13);
+		Assert.Equal(0, xGameVar.CCount);
+		for (int i = 0; i < 5; i++)
+		{
+			Slice(12);
+			Assert.True(xGameVar.CCount > 0);
+			Assert.All(xGameVar.CANM.Take(xGameVar.CCount), anim => Assert.Contains(anim, new[] { 31, 470, 471, 481, 482, 493 }));
+		}
+	}
+}
