@@ -71,11 +71,6 @@ namespace UnityEngine
 
 		public Renderer renderer => gameObject.GetComponent<Renderer>();
 
-		public Component GetComponent(Type type)
-		{
-			return gameObject.GetComponent(type);
-		}
-
 		// Calls the named message the way the engine does, private or not; returns what it returns (an IEnumerator Start).
 		public object SendMessage(string methodName)
 		{
@@ -339,10 +334,7 @@ namespace UnityEngine
 
 	public enum EventType
 	{
-		MouseDown = 0,
-		MouseUp = 1,
-		Repaint = 7,
-		Layout = 8
+		Repaint = 7
 	}
 
 	public class Event
@@ -429,7 +421,6 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None = 0,
 		Return = 13,
 		Escape = 27,
 		Space = 32
