@@ -400,7 +400,7 @@ public partial class GamePlay : MonoBehaviour
             num6 = 202f;
             num14 = 12;
         }
-        if (this.ShowMissionsText == 1)
+        if (this.ShowMissionsText >= 1)
         {
             float num16 = 238f;
             num12 = num16;

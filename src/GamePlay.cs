@@ -24,6 +24,8 @@ public partial class GamePlay : MonoBehaviour
 	private int[] Level3M = new int[22] { 20, 21, 22, 23, 24, 25, 26, 27, 28, 29, 30, 31, 32, 33, 34, 35, 36, 37, 38, 39, 40, 41 };
 	// items of a mission group, three a set
 	private int[] RandomMission = new int[60] { 0, 4, 8, 3, 7, 2, 6, 1, 5, 0, 4, 8, 3, 7, 2, 6, 1, 5, 0, 4, 8, 3, 7, 2, 6, 1, 5, 0, 4, 8, 3, 7, 2, 6, 1, 5, 0, 4, 8, 3, 7, 2, 6, 1, 5, 0, 4, 8, 3, 7, 2, 6, 1, 5, 0, 4, 8, 3, 7, 2 };
+	// the meters a mission item asks for in group 0; group g asks g + 1 times as many
+	private int[] MissionTarget = new int[9] { 50, 50, 50, 100, 100, 100, 150, 150, 150 };
 	// the achievement banner's transparency over its 300 ticks
 	private int[] MSG_TRSP = BuildTable(302, i => System.Math.Min(255, System.Math.Min(i, 301 - i) * 16));
 	// the lasagna counter's slide-in, by ticks since the run began
@@ -153,6 +155,391 @@ public partial class GamePlay : MonoBehaviour
 		VSAnimation.instance.NorriliaAnimationSolo(animToUse, xGameVar.GarfieldPosX, xGameVar.GarfieldPosY, 7f, false, false, 255, 0, 440, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites, frame);
 		int fxAnim = System.Convert.ToInt32(VSLocalization.instance.ATXTL("GLABFXANIM", xGameVar.GameLabsCurrentFx));
 		VSAnimation.instance.NorriliaAnimation(fxAnim, xGameVar.GarfieldPosX, xGameVar.GarfieldPosY, 8f, false, false, 255, 0, 441, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites);
+	}
+
+	// the run: each slice's left edge on the screen, Garfield's fall speed and footing, the distance where the bonus ends
+	private float[] SliceX = new float[2];
+	private float GarfieldSpeedY;
+	private bool GarfieldOnFloor;
+	private float BonusEndMeter;
+	// in pixels a frame: the jump's start speed and the gravity (a jump 180 high and 100 frames long, to clear the patterns' gaps and most obstacles)
+	private float JumpSpeed = 7.2f;
+	private float Gravity = 0.144f;
+	private VSButton menuButton = new VSButton(new Rect(404f, 266f, 80f, 50f), 0);
+
+	void OnEnable()
+	{
+		this.StartRun();
+	}
+
+	// a new run from zero: a plain ground in slice 0, the first pattern in slice 1
+	private void StartRun()
+	{
+		VSAnimation.instance.resetAllAnimControl();
+		xGameVar.LevelCurrentMeter = 0f;
+		xGameVar.LevelCurrentCoin = 0;
+		xGameVar.BSpeed = 4f;
+		xGameVar.GarfieldPosX = 70f;
+		xGameVar.GarfieldPosY = 280f - AssetsPipeline.instance.animInfo[50][0].DetectionY2;
+		xGameVar.GarfieldBonusActive = 0;
+		xGameVar.GameAnimation = 0;
+		xGameVar.Per2X = 0;
+		xGameVar.lasagneStart = 0;
+		xGameVar.firstshow = 0;
+		System.Array.Clear(xGameVar.MissileActive, 0, 10);
+		this.achievementPool.Clear();
+		this.achievementDone = false;
+		this.MainScreenShow = 0;
+		this.ShowMissionsText = 0;
+		this.x = 0;
+		this.pauseMenuInit = false;
+		this.gameState = GameState.PLAY;
+		this.GarfieldSpeedY = 0f;
+		this.GarfieldOnFloor = true;
+		if (xGameVar.Mission[0] == 0 && xGameVar.Mission[1] == 0 && xGameVar.Mission[2] == 0)
+		{
+			this.initMissions();
+		}
+		this.StartLevel = 1;
+		this.newmap = 1;
+		this.CSSCN = 0;
+		System.Array.Clear(xGameVar.CMapType, 0, 64);
+		xGameVar.CCount = 0;
+		for (int i = 0; i < 4; i++)
+		{
+			this.kaddObject(i * 340f / 3f, 280f, 491, 5);
+		}
+		this.CSSCN = 1;
+		this.NewObject();
+		this.SliceX[0] = 0f;
+		this.SliceX[1] = 480f;
+		this.PlayMusic();
+	}
+
+	private bool EndScreenShown()
+	{
+		return xGameVar.GameAnimation == 2 && xGameVar.GarfieldPosY >= 320f;
+	}
+
+	// whether the hit boxes of two animations at these places overlap
+	private bool Touch(int anim1, float x1, float y1, int anim2, float x2, float y2)
+	{
+		_Info a = AssetsPipeline.instance.animInfo[anim1][0];
+		_Info b = AssetsPipeline.instance.animInfo[anim2][0];
+		return x1 + a.DetectionX1 < x2 + b.DetectionX2 && x2 + b.DetectionX1 < x1 + a.DetectionX2 && y1 + a.DetectionY1 < y2 + b.DetectionY2 && y2 + b.DetectionY1 < y1 + a.DetectionY2;
+	}
+
+	// the arrays of slice s (0 or 1); returns its object count
+	private int Slice(int s, out int[] types, out float[] xs, out float[] ys, out int[] anims)
+	{
+		types = s == 0 ? xGameVar.CMapType : xGameVar.CMapType2;
+		xs = s == 0 ? xGameVar.CX : xGameVar.CX2;
+		ys = s == 0 ? xGameVar.CY : xGameVar.CY2;
+		anims = s == 0 ? xGameVar.CANM : xGameVar.CANM2;
+		return s == 0 ? xGameVar.CCount : xGameVar.CCount2;
+	}
+
+	void Update()
+	{
+		if (this.MainScreenShow == 12)
+		{
+			this.StartRun();
+		}
+		this.norriliaAchievementsUpdate();
+		if (xGameVar.GameAnimation == 2)
+		{
+			// the death: he falls through everything until he is off the screen; then EndScreen, from OnPostRender
+			this.GarfieldOnFloor = false;
+			if (xGameVar.GarfieldPosY < 320f)
+			{
+				this.GarfieldSpeedY += this.Gravity;
+				xGameVar.GarfieldPosY += this.GarfieldSpeedY;
+			}
+			return;
+		}
+		if (Input.GetKeyDown(KeyCode.Escape))
+		{
+			if (this.MainScreenShow == 30)
+			{
+				this.MainScreenShow = 0;
+				this.ShowMissionsText = 0;
+				this.pauseMenuInit = false;
+				return;
+			}
+			this.MainScreenShow = 30;
+		}
+		if (this.MainScreenShow == 30)
+		{
+			VSGui.instance.ButtonWithAction(this.menuButton);
+			return;
+		}
+
+		// the speed grows with the distance, from 4 to 8 at 1000 m
+		xGameVar.BSpeed = System.Math.Min(8f, 4f + xGameVar.LevelCurrentMeter / 250f);
+		this.SpeedMovement();
+		xGameVar.LevelCurrentMeter += xGameVar.BSpeed / 20f;
+		if (xGameVar.GarfieldBonusActive > 0 && xGameVar.LevelCurrentMeter >= this.BonusEndMeter)
+		{
+			xGameVar.GarfieldBonusActive = 0;
+			this.PlayMusic();
+		}
+
+		// the missions: item i of group g is a distance to make with bonus i % 3 (skate, Super Garfield, Pooky)
+		for (int k = 0; k < 3; k++)
+		{
+			if (xGameVar.Mission_Ok[k] == 1)
+			{
+				continue;
+			}
+			int item = xGameVar.Mission[k] % 9;
+			int target = this.MissionTarget[item] * (xGameVar.Mission[k] / 9 + 1);
+			int loadMission = this.StartLevel == 1 ? 0 : 1;
+			if (item % 3 == 0)
+			{
+				this.MxMeterSkate(target, k, loadMission);
+			}
+			else if (item % 3 == 1)
+			{
+				this.MxMeterSuperGarfield(target, k, loadMission);
+			}
+			else
+			{
+				this.MxMeterPooky(target, k, loadMission);
+			}
+		}
+		this.StartLevel = 0;
+
+		// the slices scroll; one that has left the screen (even its pieces that stick out past its 480, up to 572, are behind Garfield) takes the next pattern, behind the other
+		for (int s = 0; s < 2; s++)
+		{
+			this.SliceX[s] -= xGameVar.BSpeed;
+		}
+		for (int s = 0; s < 2; s++)
+		{
+			if (this.SliceX[s] <= -510f)
+			{
+				this.CSSCN = s;
+				this.NewObject();
+				this.SliceX[s] = this.SliceX[1 - s] + 480f;
+			}
+		}
+		// flying things cross twice as fast as the ground
+		for (int i = 0; i < 10; i++)
+		{
+			if (xGameVar.MissileActive[i] > 0)
+			{
+				this.MissileX[i] -= xGameVar.BSpeed * 2f;
+				if (this.MissileX[i] < -100f)
+				{
+					xGameVar.MissileActive[i] = 0;
+				}
+			}
+		}
+
+		// Garfield jumps from a floor (or anywhere while a bonus is on), falls, and stands on the top of a floor he falls onto (or one at most 16 higher: a step)
+		int garfieldAnim = this.GarfieldOnFloor ? 50 : 51;
+		_Info body = AssetsPipeline.instance.animInfo[garfieldAnim][0];
+		if ((this.GarfieldOnFloor || xGameVar.GarfieldBonusActive > 0) && (Input.GetMouseButtonDown(0) || Input.GetKeyDown(KeyCode.Space)))
+		{
+			this.GarfieldSpeedY = -this.JumpSpeed;
+		}
+		float feet = xGameVar.GarfieldPosY + body.DetectionY2;
+		this.GarfieldSpeedY += this.Gravity;
+		xGameVar.GarfieldPosY += this.GarfieldSpeedY;
+		this.GarfieldOnFloor = false;
+		float landing = float.MaxValue;
+		for (int s = 0; s < 2 && this.GarfieldSpeedY >= 0f; s++)
+		{
+			int[] types, anims;
+			float[] xs, ys;
+			int count = this.Slice(s, out types, out xs, out ys, out anims);
+			for (int j = 0; j < count; j++)
+			{
+				if (types[j] != 5)
+				{
+					continue;
+				}
+				_Info floor = AssetsPipeline.instance.animInfo[anims[j]][0];
+				float left = this.SliceX[s] + xs[j];
+				float top = ys[j] + floor.DetectionY1;
+				if (xGameVar.GarfieldPosX + body.DetectionX1 < left + floor.DetectionX2 && left + floor.DetectionX1 < xGameVar.GarfieldPosX + body.DetectionX2 && feet <= top + 16f && xGameVar.GarfieldPosY + body.DetectionY2 >= top)
+				{
+					landing = System.Math.Min(landing, top);
+				}
+			}
+		}
+		if (landing < float.MaxValue)
+		{
+			xGameVar.GarfieldPosY = landing - body.DetectionY2;
+			this.GarfieldSpeedY = 0f;
+			this.GarfieldOnFloor = true;
+			xGameVar.GameAnimation = 0;
+		}
+		// a fall: under a bonus, or since a hit ended one (GameAnimation 1: DestroyAll took the floors too) until he lands again, he is put back up
+		if (xGameVar.GarfieldPosY > 320f)
+		{
+			this.ss_cmap = 0;
+			if (xGameVar.GameAnimation != 1)
+			{
+				this.GarfieldGameOver();
+			}
+			if (xGameVar.GameAnimation == 2)
+			{
+				return;
+			}
+			xGameVar.GarfieldPosY = 0f;
+			this.GarfieldSpeedY = 0f;
+		}
+
+		// what he touches: coins, the bonus box, obstacles (explosions 366 are harmless)
+		for (int s = 0; s < 2; s++)
+		{
+			int[] types, anims;
+			float[] xs, ys;
+			int count = this.Slice(s, out types, out xs, out ys, out anims);
+			for (int j = 0; j < count; j++)
+			{
+				if ((types[j] != 1 && types[j] != 2) || anims[j] == 366 || !this.Touch(garfieldAnim, xGameVar.GarfieldPosX, xGameVar.GarfieldPosY, anims[j], this.SliceX[s] + xs[j], ys[j]))
+				{
+					continue;
+				}
+				if (types[j] == 1)
+				{
+					xGameVar.LevelCurrentCoin++;
+					types[j] = 0;
+				}
+				else if (anims[j] == 325)
+				{
+					// a bonus at random (2 skate, 3 Super Garfield, 4 Pooky) for (100 + 50 * its upgrade level) m
+					types[j] = 0;
+					xGameVar.GarfieldBonusActive = this.VSRAND2(2, 4);
+					int level = xGameVar.BONUS2_CURRENT;
+					if (xGameVar.GarfieldBonusActive == 3)
+					{
+						level = xGameVar.BONUS3_CURRENT;
+					}
+					if (xGameVar.GarfieldBonusActive == 4)
+					{
+						level = xGameVar.BONUS4_CURRENT;
+					}
+					this.BonusEndMeter = xGameVar.LevelCurrentMeter + 100f + 50f * level;
+				}
+				else
+				{
+					this.ss_cmap = anims[j];
+					this.GarfieldGameOver();
+					if (xGameVar.GameAnimation == 2)
+					{
+						return;
+					}
+				}
+			}
+		}
+		for (int i = 0; i < 10; i++)
+		{
+			if (xGameVar.MissileActive[i] != 1 || !this.Touch(garfieldAnim, xGameVar.GarfieldPosX, xGameVar.GarfieldPosY, (int)xGameVar.MissileANM[i], this.MissileX[i], this.MissileY[i]))
+			{
+				continue;
+			}
+			int anim = (int)xGameVar.MissileANM[i];
+			if (anim == 328)
+			{
+				xGameVar.LasagneCount++;
+				xGameVar.MissileActive[i] = 0;
+			}
+			else if (anim == 496)
+			{
+				xGameVar.Per2X = 1;
+				xGameVar.MissileActive[i] = 0;
+			}
+			else
+			{
+				xGameVar.MissileActive[i] = 2;
+				this.ss_cmap = anim;
+				this.GarfieldGameOver();
+				if (xGameVar.GameAnimation == 2)
+				{
+					return;
+				}
+			}
+		}
+	}
+
+	void OnPostRender()
+	{
+		if (this.EndScreenShown())
+		{
+			this.EndScreen();
+			return;
+		}
+		if (this.MainScreenShow == 30)
+		{
+			this.PauseGame();
+			this.ShowMissionsDone(this.ApparitionC);
+			return;
+		}
+		for (int s = 0; s < 2; s++)
+		{
+			int[] types, anims;
+			float[] xs, ys;
+			int count = this.Slice(s, out types, out xs, out ys, out anims);
+			for (int j = 0; j < count; j++)
+			{
+				float objectX = this.SliceX[s] + xs[j];
+				if (types[j] != 0 && objectX < 480f && objectX > -160f)
+				{
+					VSAnimation.instance.NorriliaAnimation(anims[j], objectX, ys[j], 1f, false, false, 255, 0, (s == 0 ? 152 : 252) + j, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites);
+				}
+			}
+		}
+		for (int i = 0; i < 10; i++)
+		{
+			if (xGameVar.MissileActive[i] > 0 && this.MissileX[i] < 480f)
+			{
+				VSAnimation.instance.NorriliaAnimation((int)xGameVar.MissileANM[i], this.MissileX[i], this.MissileY[i], 2f, false, false, 255, 0, 405 + i, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites);
+			}
+		}
+		this.HUD_BEFORE_GARFIELD();
+		VSAnimation.instance.NorriliaAnimation(this.GarfieldOnFloor ? 50 : 51, xGameVar.GarfieldPosX, xGameVar.GarfieldPosY, 6f, false, false, 255, 0, 420, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites);
+		this.ShowClothing();
+		this.HUD();
+		this.ShowMissionsDone(this.ApparitionC);
+		if (this.achievementDone)
+		{
+			int transparency = (int)(this.color.a * 255f + 0.5f);
+			VSAnimation.instance.NorriliaAnimation(this.animColor, 90f, 250f, 9f, false, false, transparency, 0, 515, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites);
+			VSAnimation.instance.NorriliaAnimation(this.thumbnailAnim, 96f, 256f, 10f, false, false, transparency, 0, 516, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites);
+		}
+	}
+
+	void OnGUI()
+	{
+		if (!Event.current.type.Equals(EventType.Repaint))
+		{
+			return;
+		}
+		if (this.EndScreenShown())
+		{
+			VSGui.instance.VSLabel(189f, 72f, 30, string.Empty + (int)this.incCompter[1]);
+			VSGui.instance.VSLabel(189f, 174f, 30, string.Empty + (int)this.incCompter[2]);
+			return;
+		}
+		if (this.MainScreenShow == 30)
+		{
+			this.ShowMissions();
+			VSGui.instance.VSLabel(444f, 291f, 20, VSLocalization.instance.TXTL("GARFIELDLABS", "MENU"));
+			return;
+		}
+		VSGui.instance.VSLabel(60f, 12f, 22, this.meter);
+		VSGui.instance.VSLabel(448f, 15f, 22, this.pieces);
+		VSGui.instance.VSLabel(this.lasagnaApparition[xGameVar.lasagneStart] + 104f, 62f, 20, this.lasagnes);
+		this.ShowMissions();
+		if (this.achievementDone)
+		{
+			VSGui.instance.VSLabel(150f, 262f, 16, this.title, TextAnchor.MiddleLeft, this.color);
+			VSGui.instance.VSLabel(150f, 280f, 12, this.subtitle1, TextAnchor.MiddleLeft, this.color);
+			VSGui.instance.VSLabel(150f, 296f, 12, this.subtitle2, TextAnchor.MiddleLeft, this.color);
+		}
 	}
 
     private void NewObject()
