@@ -1,0 +1,169 @@
+using System.Linq;
+using Xunit;
+
+public class RunTests
+{
+	private readonly Game _game = new Game();
+	private readonly GamePlay _run = GamePlay.instance;
+
+	public RunTests()
+	{
+		_game.Do("click 100 185", "frames 2", "click 420 280", "frames 2");
+	}
+
+	// an object of the slice on the screen's left, where Garfield stands
+	private void AtGarfield(int anim, int type, float dx = 0f)
+	{
+		int c = xGameVar.CCount++;
+		xGameVar.CMapType[c] = type;
+		xGameVar.CANM[c] = anim;
+		xGameVar.CX[c] = xGameVar.GarfieldPosX + dx - Game.Get<float[]>(_run, "SliceX")[0];
+		xGameVar.CY[c] = xGameVar.GarfieldPosY;
+	}
+
+	private void FlyingAtGarfield(int anim)
+	{
+		xGameVar.MissileActive[0] = 1;
+		xGameVar.MissileANM[0] = anim;
+		Game.Get<float[]>(_run, "MissileX")[0] = xGameVar.GarfieldPosX + 8f;
+		Game.Get<float[]>(_run, "MissileY")[0] = xGameVar.GarfieldPosY;
+	}
+
+	[Fact]
+	public void RunMovesOnAndGarfieldJumpsFromTheGround()
+	{
+		string start = _game.Screen();
+		Assert.Contains("label 60,12 \"0000\"", start);
+		Assert.Contains("sprite 50 70,232", start);
+		Assert.Contains("music gameplay volume 100 loop playing", start);
+		_game.Do("frames 40");
+		Assert.True(xGameVar.LevelCurrentMeter > 7f);
+		Assert.Contains("label 60,12 \"0008\"", _game.Screen());
+		_game.Do("key Space", "frames 30");
+		Assert.True(xGameVar.GarfieldPosY < 150f);
+		Assert.Contains("sprite 51 70,", _game.Screen());
+		_game.Do("frames 80");
+		Assert.True(Game.Get<bool>(_run, "GarfieldOnFloor"));
+	}
+
+	[Fact]
+	public void CoinIsTakenOnce()
+	{
+		AtGarfield(31, 1, 20f);
+		_game.Do("frames 2");
+		Assert.Equal(1, xGameVar.LevelCurrentCoin);
+		Assert.Contains("label 448,15 \"0001\"", _game.Screen());
+	}
+
+	[Theory]
+	[InlineData(328, 1, 0)]
+	[InlineData(496, 0, 1)]
+	public void PickUpsGiveALasagnaOrDoubleCoins(int anim, int lasagnas, int per2X)
+	{
+		FlyingAtGarfield(anim);
+		_game.Do("frames 1");
+		Assert.Equal((lasagnas, per2X, 0), (xGameVar.LasagneCount, xGameVar.Per2X, xGameVar.MissileActive[0]));
+	}
+
+	[Fact]
+	public void BonusBoxStartsABonusThatItsUpgradeLengthens()
+	{
+		xGameVar.BONUS2_CURRENT = xGameVar.BONUS3_CURRENT = xGameVar.BONUS4_CURRENT = 2;
+		AtGarfield(325, 2, 20f);
+		_game.Do("frames 2");
+		Assert.InRange(xGameVar.GarfieldBonusActive, 2, 4);
+		Assert.Equal(200f, Game.Get<float>(_run, "BonusEndMeter") - xGameVar.LevelCurrentMeter, 0);
+		xGameVar.LevelCurrentMeter = Game.Get<float>(_run, "BonusEndMeter") - 0.1f;
+		_game.Do("frames 1");
+		Assert.Equal(0, xGameVar.GarfieldBonusActive);
+	}
+
+	[Fact]
+	public void HitUnderABonusEndsItAndTheRunGoesOn()
+	{
+		xGameVar.GarfieldBonusActive = 3;
+		Game.Set(_run, "BonusEndMeter", 999f);
+		AtGarfield(67, 2, 20f);
+		_game.Do("frames 2");
+		Assert.Equal(0, xGameVar.GarfieldBonusActive);
+		Assert.Contains(366, xGameVar.CANM);
+		Assert.DoesNotContain(491, xGameVar.CANM.Take(xGameVar.CCount));
+		_game.Do("frames 50");
+		Assert.Equal((1, 0), (xGameVar.GameAnimation, xGameVar.GarfieldDieAnimation));
+		Assert.True(xGameVar.GarfieldPosY < 100f);
+	}
+
+	[Fact]
+	public void FallWithoutFloorEndsTheRun()
+	{
+		System.Array.Clear(xGameVar.CMapType);
+		_game.Do("frames 60");
+		Assert.Equal(2, xGameVar.GameAnimation);
+		Assert.Equal(0, xGameVar.GarfieldDieAnimation);
+	}
+
+	[Fact]
+	public void DeathLeadsToTheEndScreenWhichCountsAndAddsTheCoinsOnce()
+	{
+		xGameVar.TotalCoins = 5;
+		xGameVar.LevelCurrentCoin = 7;
+		xGameVar.Per2X = 1;
+		FlyingAtGarfield(448);
+		_game.Do("frames 200");
+		Assert.Equal(448, xGameVar.GarfieldDieAnimation);
+		string end = _game.Screen();
+		Assert.Contains("label 189,174 \"14\"", end);
+		Assert.Contains("music endgame volume 100 once playing", end);
+		Assert.Equal(5 + 14, xGameVar.TotalCoins);
+		Assert.Equal(14, xGameVar.LevelCurrentCoin);
+		Assert.Equal((int)xGameVar.LevelCurrentMeter, (int)xGameVar.Stats_BestDistance);
+		_game.Do("key Return", "frames 1");
+		Assert.Equal((0, 0, 0), (xGameVar.LevelCurrentCoin, xGameVar.Per2X, xGameVar.GameAnimation));
+		Assert.Contains("label 60,12 \"0000\"", _game.Screen());
+		Assert.Equal(19, xGameVar.TotalCoins);
+		FlyingAtGarfield(448);
+		_game.Do("frames 200", "key Escape", "frames 1");
+		Assert.StartsWith("screen Title\n", _game.Screen());
+		Assert.DoesNotContain("quit dialog", _game.Screen());
+	}
+
+	[Fact]
+	public void EscapePausesTheRunAndResumesItAndMenuLeads()
+	{
+		_game.Do("key Escape", "frames 20");
+		float meter = xGameVar.LevelCurrentMeter;
+		string pause = _game.Do("frames 20", "screen");
+		Assert.Equal(meter, xGameVar.LevelCurrentMeter);
+		Assert.Contains("sprite 398 0,0", pause);
+		Assert.Contains(" M LEFT\"", pause);
+		_game.Do("key Escape", "frames 5");
+		Assert.True(xGameVar.LevelCurrentMeter > meter);
+		_game.Do("key Escape", "click 440 290", "frames 1");
+		Assert.StartsWith("screen Title\n", _game.Screen());
+	}
+
+	[Fact]
+	public void MissionsDoneShowABannerAndTheNextSetFollows()
+	{
+		xGameVar.Mission[0] = 0;
+		xGameVar.Mission[1] = 3;
+		xGameVar.Mission[2] = 12;
+		xGameVar.StartMeterSkate[0] = 49.9f;
+		xGameVar.StartMeterSkate[1] = 99.9f;
+		xGameVar.StartMeterSkate[2] = 199f;
+		xGameVar.GarfieldBonusActive = 2;
+		Game.Set(_run, "BonusEndMeter", 999f);
+		_game.Do("frames 1");
+		Assert.Equal(new[] { 1, 1, 0 }, xGameVar.Mission_Ok);
+		string banner = _game.Do("frames 1", "screen");
+		Assert.Contains("label 150,262 \"MISSION 1\"", banner);
+		Assert.Contains("label 150,280 \"SKATE 50 M\"", banner);
+		Assert.Contains("sprite 139 50,50", banner);
+		Assert.Equal(0, xGameVar.CurrentMission);
+		_game.Do("frames 20");
+		Assert.Equal(1, xGameVar.CurrentMission);
+		Assert.Equal(new[] { 0, 0, 0 }, xGameVar.Mission_Ok);
+		int[] sets = Game.Get<int[]>(_run, "RandomMission");
+		Assert.Equal(sets.Skip(xGameVar.MissionRandy + 3).Take(3), xGameVar.Mission);
+	}
+}
