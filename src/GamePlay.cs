@@ -107,21 +107,23 @@ public partial class GamePlay : MonoBehaviour
 			}
 			return;
 		}
-		if (this.CSSCN == 0 && xGameVar.CCount < 64)
+		int[] types, anims;
+		float[] xs, ys;
+		int count = this.Slice(this.CSSCN, out types, out xs, out ys, out anims);
+		if (count < 64)
 		{
-			xGameVar.CMapType[xGameVar.CCount] = type;
-			xGameVar.CX[xGameVar.CCount] = x;
-			xGameVar.CY[xGameVar.CCount] = y;
-			xGameVar.CANM[xGameVar.CCount] = anim;
-			xGameVar.CCount++;
-		}
-		if (this.CSSCN == 1 && xGameVar.CCount2 < 64)
-		{
-			xGameVar.CMapType2[xGameVar.CCount2] = type;
-			xGameVar.CX2[xGameVar.CCount2] = x;
-			xGameVar.CY2[xGameVar.CCount2] = y;
-			xGameVar.CANM2[xGameVar.CCount2] = anim;
-			xGameVar.CCount2++;
+			types[count] = type;
+			xs[count] = x;
+			ys[count] = y;
+			anims[count] = anim;
+			if (this.CSSCN == 0)
+			{
+				xGameVar.CCount++;
+			}
+			else
+			{
+				xGameVar.CCount2++;
+			}
 		}
 	}
 
