@@ -6,7 +6,6 @@ public partial class GamePlay : MonoBehaviour
 	public enum GameState
 	{
 		PLAY,
-		PAUSE,
 		END_SCREEN
 	}
 
