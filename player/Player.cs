@@ -184,36 +184,6 @@ public class Player
 		{
 			return string.Empty;
 		}
-		try
-		{
-			float[] n = words.Skip(1).Select(w => float.Parse(w, CultureInfo.InvariantCulture)).ToArray();
-			switch (words[0])
-			{
-				case "frames":
-					Frames((int)n[0]);
-					return string.Empty;
-				case "click":
-					return Drag(n[0], n[1], n[0], n[1]);
-				case "drag":
-					return Drag(n[0], n[1], n[2], n[3]);
-				case "time":
-					_nextDeltaTime = n[0];
-					return string.Empty;
-				case "screen":
-					return Screen();
-				case "vars":
-					return Vars();
-				case "quit":
-					quit = true;
-					return string.Empty;
-			}
-		}
-		catch (FormatException)
-		{
-		}
-		catch (IndexOutOfRangeException)
-		{
-		}
 		if (words[0] == "key" && words.Length == 2 && Enum.TryParse(words[1], out KeyCode key))
 		{
 			Input.keysDown.Add(key);
@@ -234,11 +204,44 @@ public class Player
 			}
 			return string.Empty;
 		}
+		// the other commands take numbers: one that is not a number, or missing, makes the line unknown
+		try
+		{
+			float[] n = words.Skip(1).Select(w => float.Parse(w, CultureInfo.InvariantCulture)).ToArray();
+			switch (words[0])
+			{
+				case "frames":
+					Frames((int)n[0]);
+					return string.Empty;
+				case "click":
+					Drag(n[0], n[1], n[0], n[1]);
+					return string.Empty;
+				case "drag":
+					Drag(n[0], n[1], n[2], n[3]);
+					return string.Empty;
+				case "time":
+					_nextDeltaTime = n[0];
+					return string.Empty;
+				case "screen":
+					return Screen();
+				case "vars":
+					return Vars();
+				case "quit":
+					quit = true;
+					return string.Empty;
+			}
+		}
+		catch (FormatException)
+		{
+		}
+		catch (IndexOutOfRangeException)
+		{
+		}
 		return "unknown command: " + line + "\n";
 	}
 
 	// press at the first point, move to the second over a few frames, release there
-	private string Drag(float x1, float y1, float x2, float y2)
+	private void Drag(float x1, float y1, float x2, float y2)
 	{
 		int steps = x1 == x2 && y1 == y2 ? 0 : 10;
 		Pointer(x1, y1);
@@ -253,7 +256,6 @@ public class Player
 		Input.mouseHeld = false;
 		Input.mouseUp = true;
 		Frame();
-		return string.Empty;
 	}
 
 	private string Screen()
