@@ -128,7 +128,7 @@ public class GarfieldsSpinWheel : MonoBehaviour
 				{
 					frameWheel += 1f;
 				}
-				if (addToScore)
+				else if (addToScore)
 				{
 					VSAnimation.instance.animControlTAB[11] = 0;
 					int num2 = returnWinValue();

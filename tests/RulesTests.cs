@@ -91,12 +91,12 @@ public class RulesTests
 	}
 
 	[Theory]
-	[InlineData(180f, 0, 0, 1)]
-	[InlineData(45f, 0, 3, 0)]
-	[InlineData(22f, 10, 0, 0)]
-	[InlineData(23f, 200, 0, 0)]
-	[InlineData(225f, 1000, 0, 0)]
-	public void WheelPrizeFollowsWhereItStops(float frameWheel, int coins, int lasagnas, int stars)
+	[InlineData(180f, 0, 0, 1, "FREE SPIN")]
+	[InlineData(45f, 0, 3, 0, "3 LASAGNA")]
+	[InlineData(23f, 200, 0, 0, "200 COINS")]
+	[InlineData(52f, 50, 0, 0, "50 COINS")]
+	[InlineData(225f, 1000, 0, 0, "1000 COINS")]
+	public void WheelPrizeFollowsWhereItStops(float frameWheel, int coins, int lasagnas, int stars, string shown)
 	{
 		Game game = new Game();
 		game.Do("click 320 275", "frames 2");
@@ -105,7 +105,7 @@ public class RulesTests
 		Game.Set(wheel, "spinForce", 0.1f);
 		Game.Set(wheel, "frameWheel", frameWheel);
 		Game.Set(wheel, "addToScore", true);
-		game.Do("frames 2");
+		Assert.Contains("label 235,165 \"" + shown + "\"", game.Do("frames 120", "screen"));
 		Assert.Equal((coins, lasagnas, stars), (xGameVar.TotalCoins, xGameVar.LasagneCount, xGameVar.Stats_WheelStars));
 	}
 }
