@@ -13,10 +13,10 @@ public partial class GamePlay : MonoBehaviour
 
 	private int[] CoinsTab = new int[10] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9 };
 	// map patterns of NewObject, by distance
-	private int[] Level0 = new int[32] { 42, 43, 44, 45, 46, 47, 48, 49, 50, 51, 52, 53, 54, 55, 56, 57, 58, 59, 60, 61, 62, 63, 64, 150, 151, 152, 153, 154, 155, 156, 157, 158 };
+	private int[] Level0 = new int[32] { 42, 43, 44, 45, 46, 47, 48, 49, 50, 51, 52, 53, 54, 55, 56, 57, 58, 59, 60, 61, 62, 63, 64, 150, 151, 152, 153, 154, 155, 156, 68, 69 };
 	private int[] Level1 = new int[32] { 42, 43, 44, 45, 46, 47, 48, 49, 50, 51, 52, 53, 54, 55, 56, 57, 58, 59, 60, 61, 62, 63, 64, 68, 69, 70, 71, 72, 73, 74, 75, 76 };
-	private int[] Level2 = new int[32] { 55, 56, 57, 58, 59, 60, 61, 62, 63, 64, 68, 69, 70, 71, 72, 73, 74, 75, 76, 77, 80, 81, 82, 150, 151, 152, 153, 154, 155, 156, 157, 158 };
-	private int[] Level3 = new int[32] { 59, 60, 61, 62, 63, 64, 68, 69, 70, 71, 72, 73, 74, 75, 76, 77, 80, 81, 82, 150, 151, 152, 153, 154, 155, 156, 157, 158, 159, 160, 161, 162 };
+	private int[] Level2 = new int[32] { 53, 54, 55, 56, 57, 58, 59, 60, 61, 62, 63, 64, 68, 69, 70, 71, 72, 73, 74, 75, 76, 77, 80, 81, 82, 150, 151, 152, 153, 154, 155, 156 };
+	private int[] Level3 = new int[32] { 53, 54, 55, 56, 57, 58, 59, 60, 61, 62, 63, 64, 68, 69, 70, 71, 72, 73, 74, 75, 76, 77, 80, 81, 82, 150, 151, 152, 153, 154, 155, 156 };
 	// missile patterns of NewObject, by distance
 	private int[] Level1M = new int[22] { 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 23, 24 };
 	private int[] Level2M = new int[22] { 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 23, 24, 25, 26, 27, 28, 29, 30, 31 };
@@ -192,6 +192,8 @@ public partial class GamePlay : MonoBehaviour
 		this.achievementDone = false;
 		this.MainScreenShow = 0;
 		this.ShowMissionsText = 0;
+		this.ApparitionC = 0;
+		this.BSpeedCount = 0f;
 		this.x = 0;
 		this.pauseMenuInit = false;
 		this.gameState = GameState.PLAY;
@@ -275,10 +277,11 @@ public partial class GamePlay : MonoBehaviour
 			return;
 		}
 
-		// the speed grows with the distance, from 4 to 8 at 1000 m
-		xGameVar.BSpeed = System.Math.Min(8f, 4f + xGameVar.LevelCurrentMeter / 250f);
+		// the speed grows with the metres run since the start or the last hit, from 4 to 8 at 1000 m
+		xGameVar.BSpeed = System.Math.Min(8f, 4f + this.BSpeedCount / 250f);
 		this.SpeedMovement();
 		xGameVar.LevelCurrentMeter += xGameVar.BSpeed / 20f;
+		this.BSpeedCount += xGameVar.BSpeed / 20f;
 		if (xGameVar.GarfieldBonusActive > 0 && xGameVar.LevelCurrentMeter >= this.BonusEndMeter)
 		{
 			xGameVar.GarfieldBonusActive = 0;
@@ -411,10 +414,14 @@ public partial class GamePlay : MonoBehaviour
 				}
 				else if (anims[j] == 325)
 				{
-					// a bonus at random (2 skate, 3 Super Garfield, 4 Pooky) for (100 + 50 * its upgrade level) m
+					// a bonus at random (1 shield, 2 skate, 3 Super Garfield, 4 Pooky) for (100 + 50 * its upgrade level) m
 					types[j] = 0;
-					xGameVar.GarfieldBonusActive = this.VSRAND2(2, 4);
-					int level = xGameVar.BONUS2_CURRENT;
+					xGameVar.GarfieldBonusActive = this.VSRAND2(1, 4);
+					int level = xGameVar.BONUS1_CURRENT;
+					if (xGameVar.GarfieldBonusActive == 2)
+					{
+						level = xGameVar.BONUS2_CURRENT;
+					}
 					if (xGameVar.GarfieldBonusActive == 3)
 					{
 						level = xGameVar.BONUS3_CURRENT;
@@ -470,7 +477,9 @@ public partial class GamePlay : MonoBehaviour
 	{
 		if (this.EndScreenShown())
 		{
+			this.ShowMissionsText = 1;
 			this.EndScreen();
+			this.ShowMissionsDone(this.ApparitionC);
 			return;
 		}
 		if (this.MainScreenShow == 30)
@@ -523,6 +532,7 @@ public partial class GamePlay : MonoBehaviour
 		{
 			VSGui.instance.VSLabel(189f, 72f, 30, string.Empty + (int)this.incCompter[1]);
 			VSGui.instance.VSLabel(189f, 174f, 30, string.Empty + (int)this.incCompter[2]);
+			this.ShowMissions();
 			return;
 		}
 		if (this.MainScreenShow == 30)

@@ -68,14 +68,32 @@ public class RunTests
 	[Fact]
 	public void BonusBoxStartsABonusThatItsUpgradeLengthens()
 	{
-		xGameVar.BONUS2_CURRENT = xGameVar.BONUS3_CURRENT = xGameVar.BONUS4_CURRENT = 2;
-		AtGarfield(325, 2, 20f);
-		_game.Do("frames 2");
-		Assert.InRange(xGameVar.GarfieldBonusActive, 2, 4);
+		xGameVar.BONUS2_CURRENT = xGameVar.BONUS3_CURRENT = xGameVar.BONUS4_CURRENT = 1;
+		xGameVar.BONUS1_CURRENT = 2;
+		while (xGameVar.GarfieldBonusActive != 1)
+		{
+			xGameVar.GarfieldBonusActive = 0;
+			AtGarfield(325, 2, 20f);
+			_game.Do("frames 1");
+			Assert.InRange(xGameVar.GarfieldBonusActive, 1, 4);
+		}
 		Assert.Equal(200f, Game.Get<float>(_run, "BonusEndMeter") - xGameVar.LevelCurrentMeter, 0);
 		xGameVar.LevelCurrentMeter = Game.Get<float>(_run, "BonusEndMeter") - 0.1f;
 		_game.Do("frames 1");
 		Assert.Equal(0, xGameVar.GarfieldBonusActive);
+	}
+
+	[Fact]
+	public void SpeedGrowsWithTheMetresSinceTheStartOrTheLastHit()
+	{
+		Game.Set(_run, "BSpeedCount", 500f);
+		_game.Do("frames 1");
+		Assert.Equal(6f, xGameVar.BSpeed, 1);
+		xGameVar.GarfieldBonusActive = 3;
+		Game.Set(_run, "BonusEndMeter", 999f);
+		AtGarfield(67, 2, 20f);
+		_game.Do("frames 3");
+		Assert.Equal(4f, xGameVar.BSpeed, 1);
 	}
 
 	[Fact]
@@ -125,6 +143,21 @@ public class RunTests
 		_game.Do("frames 200", "key Escape", "frames 1");
 		Assert.StartsWith("screen Title\n", _game.Screen());
 		Assert.DoesNotContain("quit dialog", _game.Screen());
+	}
+
+	[Fact]
+	public void EndScreenListsTheMissionsWithTheirMarksAndANewRunShowsTheMarksInPlace()
+	{
+		xGameVar.Mission_Ok[0] = 1;
+		FlyingAtGarfield(448);
+		string end = _game.Do("frames 130", "screen");
+		Assert.Contains("label 238,41 \"" + (string)VSLocalization.instance.ATXTL2("MISSIONS", "ARRAYMISSIONS")[0][xGameVar.Mission[0]]["TITLE"] + "\"", end);
+		Assert.Contains("label 238,121 \"", end);
+		Assert.Contains("sprite 140 185,-5", end);
+		_game.Do("key Return", "frames 1");
+		FlyingAtGarfield(448);
+		_game.Do("frames 60", "key Return", "frames 1");
+		Assert.Contains("sprite 139 50,50", _game.Screen());
 	}
 
 	[Fact]
