@@ -13,9 +13,6 @@ public class Player
 {
 	public bool quit;
 
-	// exceptions thrown by the scripts' messages: as in the engine, each is logged and the frame goes on
-	public int errors;
-
 	private readonly HashSet<Component> _started = new HashSet<Component>();
 	private readonly List<IEnumerator> _coroutines = new List<IEnumerator>();
 	private readonly GameObject _quitCamera;
@@ -36,7 +33,7 @@ public class Player
 		managers.AddComponent<GameManager>();
 		ScenesManager scenesManager = managers.AddComponent<ScenesManager>();
 
-		SplashScreen splash = Screen<SplashScreen>();
+		SplashScreen splash = AddScreen<SplashScreen>();
 		Camera.mainCamera = splash.camera;
 		Texture2D logo = new Texture2D(920, 920);
 		logo.name = "logo";
@@ -47,14 +44,14 @@ public class Player
 		splash.curve = AnimationCurve.Linear(0f, 0f, 1f, 1f);
 		scenesManager.shown = splash;
 		scenesManager.scenes = new MonoBehaviour[15];
-		scenesManager.scenes[0] = Screen<Title>();
-		scenesManager.scenes[1] = Screen<GarfieldsLabs>();
-		scenesManager.scenes[6] = Screen<GarfieldsLabsClothingBody>();
-		scenesManager.scenes[7] = Screen<GarfieldsLabsClothingFx>();
-		scenesManager.scenes[10] = Screen<GarfieldsUpgradeBonus>();
-		scenesManager.scenes[11] = Screen<GamePlay>();
-		scenesManager.scenes[13] = Screen<HowToPlay>();
-		scenesManager.scenes[14] = Screen<GarfieldsSpinWheel>();
+		scenesManager.scenes[0] = AddScreen<Title>();
+		scenesManager.scenes[1] = AddScreen<GarfieldsLabs>();
+		scenesManager.scenes[6] = AddScreen<GarfieldsLabsClothingBody>();
+		scenesManager.scenes[7] = AddScreen<GarfieldsLabsClothingFx>();
+		scenesManager.scenes[10] = AddScreen<GarfieldsUpgradeBonus>();
+		scenesManager.scenes[11] = AddScreen<GamePlay>();
+		scenesManager.scenes[13] = AddScreen<HowToPlay>();
+		scenesManager.scenes[14] = AddScreen<GarfieldsSpinWheel>();
 		foreach (MonoBehaviour screen in scenesManager.scenes.Where(s => s != null))
 		{
 			screen.enabled = false;
@@ -103,13 +100,12 @@ public class Player
 		}
 		catch (Exception e)
 		{
-			errors++;
 			Console.Error.WriteLine(e);
 			return null;
 		}
 	}
 
-	private static T Screen<T>() where T : MonoBehaviour, new()
+	private static T AddScreen<T>() where T : MonoBehaviour, new()
 	{
 		GameObject screen = new GameObject(typeof(T).Name);
 		screen.AddComponent<Camera>();
@@ -142,7 +138,7 @@ public class Player
 		}
 		foreach (IEnumerator coroutine in _coroutines.ToList())
 		{
-			if (!(coroutine.Current is WWW www && !www.isDone) && !coroutine.MoveNext())
+			if (!coroutine.MoveNext())
 			{
 				_coroutines.Remove(coroutine);
 			}
@@ -173,7 +169,7 @@ public class Player
 
 	private static void Pointer(float x, float y)
 	{
-		Input.mousePosition = new Vector3(x * UnityEngine.Screen.width / 480f, UnityEngine.Screen.height - y * UnityEngine.Screen.height / 320f, 0f);
+		Input.mousePosition = new Vector3(x * Screen.width / 480f, Screen.height - y * Screen.height / 320f, 0f);
 	}
 
 	// One command; returns what it prints.
@@ -223,7 +219,7 @@ public class Player
 					_nextDeltaTime = n[0];
 					return string.Empty;
 				case "screen":
-					return Screen();
+					return ScreenText();
 				case "vars":
 					return Vars();
 				case "quit":
@@ -258,7 +254,7 @@ public class Player
 		Frame();
 	}
 
-	private string Screen()
+	private string ScreenText()
 	{
 		StringBuilder text = new StringBuilder();
 		text.Append("screen ").Append(ScenesManager.instance.shown.GetType().Name).Append('\n');

@@ -68,6 +68,15 @@ public partial class GamePlay : MonoBehaviour
 	private string subtitle2;
 	private int thumbnailAnim;
 	private Color color;
+	// the run: each slice's left edge on the screen, Garfield's fall speed and footing, the distance where the bonus ends
+	private float[] SliceX = new float[2];
+	private float GarfieldSpeedY;
+	private bool GarfieldOnFloor;
+	private float BonusEndMeter;
+	// in pixels a frame: the jump's start speed and the gravity (a jump 180 high and 100 frames long, to clear the patterns' gaps and most obstacles)
+	private float JumpSpeed = 7.2f;
+	private float Gravity = 0.144f;
+	private VSButton menuButton = new VSButton(new Rect(404f, 266f, 80f, 50f), 0);
 
 	private static int[] BuildTable(int length, System.Func<int, int> value)
 	{
@@ -109,20 +118,17 @@ public partial class GamePlay : MonoBehaviour
 		int[] types, anims;
 		float[] xs, ys;
 		int count = this.Slice(this.CSSCN, out types, out xs, out ys, out anims);
-		if (count < 64)
+		types[count] = type;
+		xs[count] = x;
+		ys[count] = y;
+		anims[count] = anim;
+		if (this.CSSCN == 0)
 		{
-			types[count] = type;
-			xs[count] = x;
-			ys[count] = y;
-			anims[count] = anim;
-			if (this.CSSCN == 0)
-			{
-				xGameVar.CCount++;
-			}
-			else
-			{
-				xGameVar.CCount2++;
-			}
+			xGameVar.CCount++;
+		}
+		else
+		{
+			xGameVar.CCount2++;
 		}
 	}
 
@@ -138,7 +144,7 @@ public partial class GamePlay : MonoBehaviour
 	{
 		if (xGameVar.Mission_Ok[0] == 1 && xGameVar.Mission_Ok[1] == 1 && xGameVar.Mission_Ok[2] == 1)
 		{
-			xGameVar.CurrentMission = System.Math.Min(xGameVar.CurrentMission + 1, 9);
+			xGameVar.CurrentMission++;
 			this.initMissions();
 		}
 	}
@@ -157,16 +163,6 @@ public partial class GamePlay : MonoBehaviour
 		int fxAnim = System.Convert.ToInt32(VSLocalization.instance.ATXTL("GLABFXANIM", xGameVar.GameLabsCurrentFx));
 		VSAnimation.instance.NorriliaAnimation(fxAnim, xGameVar.GarfieldPosX, xGameVar.GarfieldPosY, 8f, false, false, 255, 0, 441, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites);
 	}
-
-	// the run: each slice's left edge on the screen, Garfield's fall speed and footing, the distance where the bonus ends
-	private float[] SliceX = new float[2];
-	private float GarfieldSpeedY;
-	private bool GarfieldOnFloor;
-	private float BonusEndMeter;
-	// in pixels a frame: the jump's start speed and the gravity (a jump 180 high and 100 frames long, to clear the patterns' gaps and most obstacles)
-	private float JumpSpeed = 7.2f;
-	private float Gravity = 0.144f;
-	private VSButton menuButton = new VSButton(new Rect(404f, 266f, 80f, 50f), 0);
 
 	void OnEnable()
 	{

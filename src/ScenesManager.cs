@@ -15,7 +15,7 @@ public class ScenesManager : MonoBehaviour
 		get { return _currentScene; }
 		set
 		{
-			if (value < 0 || value >= scenes.Length || scenes[value] == null)
+			if (scenes[value] == null)
 			{
 				return;
 			}

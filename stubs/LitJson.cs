@@ -1,5 +1,4 @@
 // Stand-in for LitJson (not served by the registry): JsonData with the members the game calls; parsing is handed on to System.Text.Json.
-using System;
 using System.Text.Json;
 
 namespace LitJson
@@ -21,20 +20,7 @@ namespace LitJson
 
 		public static explicit operator string(JsonData data)
 		{
-			if (data._element.ValueKind != JsonValueKind.String)
-			{
-				throw new InvalidCastException("Instance of JsonData doesn't hold a string");
-			}
 			return data._element.GetString();
-		}
-
-		public static explicit operator int(JsonData data)
-		{
-			if (data._element.ValueKind != JsonValueKind.Number)
-			{
-				throw new InvalidCastException("Instance of JsonData doesn't hold an int");
-			}
-			return data._element.GetInt32();
 		}
 	}
 

@@ -63,7 +63,7 @@ namespace UnityEngine
 	{
 		public GameObject gameObject;
 
-		public override string name { get => gameObject.name; set => gameObject.name = value; }
+		public override string name => gameObject.name;
 
 		public Transform transform => gameObject.transform;
 
@@ -155,9 +155,8 @@ namespace UnityEngine
 
 		public Color color;
 
-		public bool SetPass(int pass)
+		public void SetPass(int pass)
 		{
-			return true;
 		}
 
 		public void SetTexture(string propertyName, Texture texture)
@@ -198,10 +197,6 @@ namespace UnityEngine
 
 	public enum TextureFormat
 	{
-		Alpha8 = 1,
-		RGB24 = 3,
-		RGBA32 = 4,
-		ARGB32 = 5
 	}
 
 	public struct Rect
@@ -347,14 +342,9 @@ namespace UnityEngine
 	public enum TextAnchor
 	{
 		UpperLeft,
-		UpperCenter,
-		UpperRight,
 		MiddleLeft,
 		MiddleCenter,
-		MiddleRight,
-		LowerLeft,
-		LowerCenter,
-		LowerRight
+		MiddleRight
 	}
 
 	public static class GL
@@ -538,8 +528,6 @@ namespace UnityEngine
 		{
 			bytes = File.ReadAllBytes(new Uri(url).LocalPath);
 		}
-
-		public bool isDone => true;
 
 		// Takes the PNG's width and height from its header into the texture.
 		public void LoadImageIntoTexture(Texture2D tex)

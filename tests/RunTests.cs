@@ -42,8 +42,26 @@ public class RunTests
 		_game.Do("key Space", "frames 30");
 		Assert.True(xGameVar.GarfieldPosY < 150f);
 		Assert.Contains("sprite 51 70,", _game.Screen());
+		_game.Do("key Space", "frames 1");
+		Assert.True(Game.Get<float>(_run, "GarfieldSpeedY") > -7f);
 		_game.Do("frames 80");
 		Assert.True(Game.Get<bool>(_run, "GarfieldOnFloor"));
+	}
+
+	[Fact]
+	public void RunGoesOnOverRefilledSlices()
+	{
+		for (int i = 0; i < 10; i++)
+		{
+			xGameVar.GarfieldBonusActive = 4;
+			Game.Set(_run, "BonusEndMeter", 999f);
+			_game.Do("frames 60");
+		}
+		float[] slices = Game.Get<float[]>(_run, "SliceX");
+		Assert.Equal(480f, System.Math.Abs(slices[0] - slices[1]), 0);
+		Assert.True(Game.Get<int>(_run, "newmap") >= 6);
+		Assert.True(xGameVar.CCount > 0 && xGameVar.CCount2 > 0);
+		Assert.NotEqual(2, xGameVar.GameAnimation);
 	}
 
 	[Fact]

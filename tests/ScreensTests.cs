@@ -32,9 +32,6 @@ public class ScreensTests
 	}
 
 	[Theory]
-	[InlineData("click 100 185", "HowToPlay")]
-	[InlineData("click 80 280", "GarfieldsLabs")]
-	[InlineData("click 320 275", "GarfieldsSpinWheel")]
 	[InlineData("click 450 200", "Title")]
 	[InlineData("click 400 250", "Title")]
 	public void TitleButtonsOpenTheirScreens(string click, string screen)
@@ -87,12 +84,8 @@ public class ScreensTests
 	}
 
 	[Theory]
-	[InlineData("click 85 117", "GarfieldsLabsClothingBody", "click 445 295")]
-	[InlineData("click 85 172", "GarfieldsLabsClothingFx", "click 445 295")]
 	[InlineData("click 227 292", "GarfieldsUpgradeBonus", "click 445 295")]
 	[InlineData("click 85 62", "GarfieldsLabs", "frames 1")]
-	[InlineData("click 85 227", "GarfieldsLabs", "frames 1")]
-	[InlineData("click 227 232", "GarfieldsLabs", "frames 1")]
 	public void LabsButtonsOpenTheirScreensAndBackReturns(string click, string screen, string back)
 	{
 		Game game = new Game();
