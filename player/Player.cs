@@ -180,11 +180,16 @@ public class Player
 		{
 			return string.Empty;
 		}
-		if (words[0] == "key" && words.Length == 2 && Enum.TryParse(words[1], out KeyCode key))
+		int held = 1;
+		if (words[0] == "key" && (words.Length == 2 || words.Length == 3 && int.TryParse(words[2], out held)) && Enum.TryParse(words[1], out KeyCode key))
 		{
+			// pressed on the first frame, held for all
 			Input.keysDown.Add(key);
-			Input.keysHeld.Add(key);
-			Frame();
+			for (int i = 0; i < held && !quit; i++)
+			{
+				Input.keysHeld.Add(key);
+				Frame();
+			}
 			return string.Empty;
 		}
 		if (words[0] == "press" && words.Length == 2)

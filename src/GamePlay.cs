@@ -73,7 +73,7 @@ public partial class GamePlay : MonoBehaviour
 	private float GarfieldSpeedY;
 	private bool GarfieldOnFloor;
 	private float BonusEndMeter;
-	// in pixels a frame: the jump's start speed and the gravity (a jump 180 high and 100 frames long, to clear the patterns' gaps and most obstacles)
+	// in pixels a frame: the jump's start speed and the gravity (its height follows the hold: about 50 frames held give the full jump, 180 high and 100 frames long)
 	private float JumpSpeed = 7.2f;
 	private float Gravity = 0.144f;
 	private VSButton menuButton = new VSButton(new Rect(404f, 266f, 80f, 50f), 0);
@@ -342,6 +342,11 @@ public partial class GamePlay : MonoBehaviour
 		if ((this.GarfieldOnFloor || xGameVar.GarfieldBonusActive > 0) && (Input.GetMouseButtonDown(0) || Input.GetKeyDown(KeyCode.Space)))
 		{
 			this.GarfieldSpeedY = -this.JumpSpeed;
+		}
+		// let go while still rising fast, he rises no faster than 1 a frame: a tap is a short hop, a hold the full jump
+		else if (this.GarfieldSpeedY < -1f && !Input.GetMouseButton(0) && !Input.GetKey(KeyCode.Space))
+		{
+			this.GarfieldSpeedY = -1f;
 		}
 		float feet = xGameVar.GarfieldPosY + body.DetectionY2;
 		this.GarfieldSpeedY += this.Gravity;

@@ -39,13 +39,22 @@ public class RunTests
 		_game.Do("frames 40");
 		Assert.True(xGameVar.LevelCurrentMeter > 7f);
 		Assert.Contains("label 60,12 \"0008\"", _game.Screen());
-		_game.Do("key Space", "frames 30");
-		Assert.True(xGameVar.GarfieldPosY < 150f);
-		Assert.Contains("sprite 51 70,", _game.Screen());
+		_game.Do("key Space 50");
+		Assert.InRange(xGameVar.GarfieldPosY, 55f, 56f);
+		Assert.Contains("sprite 51 70,55\n", _game.Screen());
 		_game.Do("key Space", "frames 1");
 		Assert.True(Game.Get<float>(_run, "GarfieldSpeedY") > -7f);
-		_game.Do("frames 80");
+		_game.Do("frames 60");
 		Assert.True(Game.Get<bool>(_run, "GarfieldOnFloor"));
+		// a tap is a short hop
+		_game.Do("key Space");
+		float peak = xGameVar.GarfieldPosY;
+		for (int i = 0; i < 20; i++)
+		{
+			_game.Do("frames 1");
+			peak = System.Math.Min(peak, xGameVar.GarfieldPosY);
+		}
+		Assert.True(peak > 200f);
 	}
 
 	[Fact]
