@@ -156,7 +156,6 @@ public class Player
 		Input.mouseDown = false;
 		Input.mouseUp = false;
 		Input.keysDown.Clear();
-		Input.keysHeld.Clear();
 	}
 
 	private void Frames(int count)
@@ -185,11 +184,9 @@ public class Player
 		{
 			// pressed on the first frame, held for all
 			Input.keysDown.Add(key);
-			for (int i = 0; i < held && !quit; i++)
-			{
-				Input.keysHeld.Add(key);
-				Frame();
-			}
+			Input.keysHeld.Add(key);
+			Frames(held);
+			Input.keysHeld.Clear();
 			return string.Empty;
 		}
 		if (words[0] == "press" && words.Length == 2)
