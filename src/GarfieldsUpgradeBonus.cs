@@ -85,6 +85,10 @@ public class GarfieldsUpgradeBonus : MonoBehaviour
 				xVarCurBonus = xGameVar.BONUS4_CURRENT;
 				break;
 			}
+			if (xVarCurBonus + 1 >= 3)
+			{
+				continue;
+			}
 			if (xGameVar.TotalCoins >= Convert.ToInt32((string)VSLocalization.instance.ATXTL2(new string[3]
 			{
 				"BONUS",

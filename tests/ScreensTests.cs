@@ -148,6 +148,14 @@ public class ScreensTests
 		string last = game.Do("frames 1", "screen");
 		Assert.Contains("label 345,74 \"LEVEL 3: 200 m\"", last);
 		Assert.DoesNotContain("label 386,120 \"UPGRADE\"", last);
+		// its button, hidden now, does nothing
+		TextWriter stderr = Console.Error;
+		StringWriter errors = new StringWriter();
+		Console.SetError(errors);
+		game.Do("click 400 140");
+		Console.SetError(stderr);
+		Assert.Equal(string.Empty, errors.ToString());
+		Assert.DoesNotContain("alert open", game.Screen());
 		Assert.Contains("Not enough coins!", game.Do("click 160 140", "screen"));
 		game.Do("click 240 210");
 		Assert.Equal(0, xGameVar.BONUS1_CURRENT);
