@@ -309,18 +309,35 @@ public partial class GamePlay : MonoBehaviour
 		}
 		this.StartLevel = 0;
 
-		// the slices scroll; one that has left the screen (even its pieces that stick out past its 480, up to 572, are behind Garfield) takes the next pattern, behind the other
+		// the slices scroll; one that is 400 past the left edge takes the next pattern, behind the other, whose pieces (from 80 left of its slice) then come in at the right edge;
+		// its pieces still on the screen (those that stick out past its 480, up to 608) stay, moved over to the new pattern
 		for (int s = 0; s < 2; s++)
 		{
 			this.SliceX[s] -= xGameVar.BSpeed;
 		}
 		for (int s = 0; s < 2; s++)
 		{
-			if (this.SliceX[s] <= -510f)
+			if (this.SliceX[s] <= -400f)
 			{
+				int[] types, anims;
+				float[] xs, ys;
+				int count = this.Slice(s, out types, out xs, out ys, out anims);
+				float next = this.SliceX[1 - s] + 480f;
+				List<float[]> kept = new List<float[]>();
+				for (int j = 0; j < count; j++)
+				{
+					if (types[j] != 0 && this.SliceX[s] + xs[j] > -160f)
+					{
+						kept.Add(new float[] { this.SliceX[s] + xs[j] - next, ys[j], anims[j], types[j] });
+					}
+				}
 				this.CSSCN = s;
 				this.NewObject();
-				this.SliceX[s] = this.SliceX[1 - s] + 480f;
+				foreach (float[] piece in kept)
+				{
+					this.kaddObject(piece[0], piece[1], (int)piece[2], (int)piece[3]);
+				}
+				this.SliceX[s] = next;
 			}
 		}
 		// flying things cross twice as fast as the ground

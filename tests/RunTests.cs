@@ -58,15 +58,22 @@ public class RunTests
 	}
 
 	[Fact]
-	public void RunGoesOnOverRefilledSlices()
+	public void RunGoesOnOverRefilledSlicesWhosePiecesScrollIn()
 	{
-		for (int i = 0; i < 10; i++)
+		float[] slices = Game.Get<float[]>(_run, "SliceX");
+		System.Func<(float x, float y)[]> pieces = () => Enumerable.Range(0, xGameVar.CCount).Where(j => xGameVar.CMapType[j] != 0 && xGameVar.CANM[j] != 366).Select(j => (slices[0] + xGameVar.CX[j], xGameVar.CY[j]))
+			.Concat(Enumerable.Range(0, xGameVar.CCount2).Where(j => xGameVar.CMapType2[j] != 0 && xGameVar.CANM2[j] != 366).Select(j => (slices[1] + xGameVar.CX2[j], xGameVar.CY2[j]))).ToArray();
+		(float x, float y)[] before = pieces();
+		for (int i = 0; i < 600; i++)
 		{
 			xGameVar.GarfieldBonusActive = 4;
 			Game.Set(_run, "BonusEndMeter", 999f);
-			_game.Do("frames 60");
+			_game.Do("frames 1");
+			// a piece on the screen was there, or past its right edge, the frame before (explosions, which a hit puts in place of pieces, aside)
+			(float x, float y)[] now = pieces();
+			Assert.All(now.Where(p => p.x < 460f), p => Assert.Contains(before, b => System.Math.Abs(b.x - xGameVar.BSpeed - p.x) < 0.01f && b.y == p.y));
+			before = now;
 		}
-		float[] slices = Game.Get<float[]>(_run, "SliceX");
 		Assert.Equal(480f, System.Math.Abs(slices[0] - slices[1]), 0);
 		Assert.True(Game.Get<int>(_run, "newmap") >= 6);
 		Assert.True(xGameVar.CCount > 0 && xGameVar.CCount2 > 0);
