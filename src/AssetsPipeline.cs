@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 
 // The art is missing: each animation listed in Resources/Sprites.txt is one frame of a blank placeholder sprite named after its id.
@@ -16,7 +15,7 @@ public class AssetsPipeline : MonoBehaviour
 		instance = this;
 		List<int[]> entries = new List<int[]>();
 		int last = 0;
-		foreach (string line in File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Resources", "Sprites.txt")))
+		foreach (string line in ((TextAsset)Resources.Load("Sprites")).text.Split('\n'))
 		{
 			if (line.Length == 0 || line.StartsWith("#"))
 			{

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using LitJson;
 using UnityEngine;
 
@@ -15,7 +13,7 @@ public class VSLocalization : MonoBehaviour
 	void Awake()
 	{
 		instance = this;
-		_texts = JsonMapper.ToObject(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "Localization", currentLang + ".json")));
+		_texts = JsonMapper.ToObject(((TextAsset)Resources.Load("Localization/" + currentLang)).text);
 	}
 
 	public string TXTL(string a, string b)

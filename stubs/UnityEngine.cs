@@ -478,6 +478,21 @@ namespace UnityEngine
 		}
 	}
 
+	public class TextAsset : Object
+	{
+		public string text;
+	}
+
+	// The game's Resources folder, here the one copied beside the program: a path without its extension, as the engine takes it; null when there is no such file.
+	public static class Resources
+	{
+		public static Object Load(string path)
+		{
+			string[] files = Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Resources", Path.GetDirectoryName(path)), Path.GetFileName(path) + ".*");
+			return files.Length == 0 ? null : new TextAsset { name = Path.GetFileName(path), text = File.ReadAllText(files[0]) };
+		}
+	}
+
 	public static class Time
 	{
 		public static float deltaTime = 1f / 60f;
