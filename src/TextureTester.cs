@@ -51,10 +51,10 @@ public class TextureTester : MonoBehaviour {
 	void NorriliaSprite(VSTEXTURE2D t)
 	{		
 			
+		mat.mainTexture = t.texture;		
+		
 		GL.PushMatrix (); // Saves both projection matrix and transform matrix
 		mat.SetPass(0);
-		
-		mat.mainTexture = t.texture;		
 		
 			
 			float rot;
@@ -115,10 +115,9 @@ public class TextureTester : MonoBehaviour {
 			//on ecrase toute les rotations existantes, nous sommes désormais en pixel perfect
 			GL.LoadPixelMatrix();
 			
-			GL.MultMatrix(Matrix4x4.TRS(t.pos, Quaternion.AngleAxis(rot, Vector3.forward), new Vector3(sx / t.width, sy / t.height, 1)));
-			
 			if(t.FlipX) sx = -sx;
 			if(t.FlipY) sy = -sy;
+			GL.MultMatrix(Matrix4x4.TRS(t.pos, Quaternion.AngleAxis(rot, Vector3.forward), new Vector3(sx / t.width, sy / t.height, 1)));
 
 			float sxh = t.width * 0.5f;			
 			float syh = t.height * 0.5f;
