@@ -137,21 +137,21 @@ public partial class GamePlay : MonoBehaviour
         xGameVar.startMeter[2] += xGameVar.BSpeed / 20f;
         if (xGameVar.GarfieldBonusActive == 2)
         {
-            this.FlurrySkate += (int)xGameVar.BSpeed / 20;
+            this.FlurrySkate += xGameVar.BSpeed / 20f;
             xGameVar.StartMeterSkate[0] += xGameVar.BSpeed / 20f;
             xGameVar.StartMeterSkate[1] += xGameVar.BSpeed / 20f;
             xGameVar.StartMeterSkate[2] += xGameVar.BSpeed / 20f;
         }
         if (xGameVar.GarfieldBonusActive == 3)
         {
-            this.FlurrySuperGarfield += (int)xGameVar.BSpeed / 20;
+            this.FlurrySuperGarfield += xGameVar.BSpeed / 20f;
             xGameVar.StartMeterSuperGarfield[0] += xGameVar.BSpeed / 20f;
             xGameVar.StartMeterSuperGarfield[1] += xGameVar.BSpeed / 20f;
             xGameVar.StartMeterSuperGarfield[2] += xGameVar.BSpeed / 20f;
         }
         if (xGameVar.GarfieldBonusActive == 4)
         {
-            this.FlurryPooky += (int)xGameVar.BSpeed / 20;
+            this.FlurryPooky += xGameVar.BSpeed / 20f;
             xGameVar.StartMeterPooky[0] += xGameVar.BSpeed / 20f;
             xGameVar.StartMeterPooky[1] += xGameVar.BSpeed / 20f;
             xGameVar.StartMeterPooky[2] += xGameVar.BSpeed / 20f;

@@ -43,9 +43,9 @@ public partial class GamePlay : MonoBehaviour
 	private bool pauseMenuInit;
 	private float BSpeedCount;
 	private int Tremblement;
-	private int FlurrySkate;
-	private int FlurrySuperGarfield;
-	private int FlurryPooky;
+	private float FlurrySkate;
+	private float FlurrySuperGarfield;
+	private float FlurryPooky;
 	private int ss_cmap;
 	private bool KeyEnter;
 	private bool KeyEsc;
