@@ -178,7 +178,7 @@ public partial class GamePlay : MonoBehaviour
                 xGameVar.MissileActive[i] = 0;
             }
         }
-        for (int j = 0; j < 48; j++)
+        for (int j = 0; j < 64; j++)
         {
             if (xGameVar.CANM[j] != 366 && xGameVar.CMapType[j] > 1)
             {

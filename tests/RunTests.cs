@@ -135,6 +135,8 @@ public class RunTests
 	{
 		xGameVar.GarfieldBonusActive = 3;
 		Game.Set(_run, "BonusEndMeter", 999f);
+		// the slice's 51st piece, as a long pattern with the pieces kept from the slice before holds
+		xGameVar.CCount = 50;
 		AtGarfield(67, 2, 20f);
 		_game.Do("frames 2");
 		Assert.Equal(0, xGameVar.GarfieldBonusActive);
