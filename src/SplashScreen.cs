@@ -53,10 +53,10 @@ public class SplashScreen : MonoBehaviour
 		{
 			GUI.color = Color.white;
 		}
-		float num = (float)screens[_currentScreen].width / (float)screens[_currentScreen].height;
-		float num2 = Screen.height / 2;
-		float num3 = num2 * num;
-		GUI.DrawTexture(new Rect((float)(Screen.width / 2) - num3 / 2f, Screen.height / 4, num3, num2), screens[_currentScreen]);
+		float aspect = (float)screens[_currentScreen].width / screens[_currentScreen].height;
+		float height = Screen.height / 2;
+		float width = height * aspect;
+		GUI.DrawTexture(new Rect(Screen.width / 2 - width / 2f, Screen.height / 4, width, height), screens[_currentScreen]);
 		if (_timer >= screenDuration)
 		{
 			if (_currentScreen >= screens.Length - 1)
