@@ -123,26 +123,26 @@ public class GarfieldsSpinWheel : MonoBehaviour
 			frameWheel += spinForce;
 			if (spinForce == 0f)
 			{
-				int num = (int)frameWheel % 15;
-				if (num >= 7 && num <= 9)
+				int segmentFrame = (int)frameWheel % 15;
+				if (segmentFrame >= 7 && segmentFrame <= 9)
 				{
 					frameWheel += 1f;
 				}
 				else if (addToScore)
 				{
 					VSAnimation.instance.animControlTAB[11] = 0;
-					int num2 = returnWinValue();
-					if (num2 == 999)
+					int winValue = returnWinValue();
+					if (winValue == 999)
 					{
 						xGameVar.Stats_WheelStars++;
 					}
-					else if (num2 < 0)
+					else if (winValue < 0)
 					{
-						xGameVar.LasagneCount += -num2;
+						xGameVar.LasagneCount += -winValue;
 					}
-					else if (num2 > 0)
+					else if (winValue > 0)
 					{
-						xGameVar.TotalCoins += num2;
+						xGameVar.TotalCoins += winValue;
 					}
 					addToScore = false;
 				}
@@ -172,18 +172,18 @@ public class GarfieldsSpinWheel : MonoBehaviour
 			return;
 		}
 		textWin = string.Empty;
-		int num3 = returnWinValue();
-		if (num3 == 999)
+		int win = returnWinValue();
+		if (win == 999)
 		{
 			textWin = VSLocalization.instance.TXTL("TITLESCREEN", "FREESPIN");
 		}
-		else if (num3 < 0)
+		else if (win < 0)
 		{
-			textWin = -num3 + " " + VSLocalization.instance.TXTL("TITLESCREEN", "LASAGNA");
+			textWin = -win + " " + VSLocalization.instance.TXTL("TITLESCREEN", "LASAGNA");
 		}
-		else if (num3 > 0)
+		else if (win > 0)
 		{
-			textWin = num3 + " " + VSLocalization.instance.TXTL("TITLESCREEN", "COINS");
+			textWin = win + " " + VSLocalization.instance.TXTL("TITLESCREEN", "COINS");
 		}
 		if (VSGui.instance.Button(_okButton))
 		{
@@ -206,104 +206,104 @@ public class GarfieldsSpinWheel : MonoBehaviour
 
 	private int returnWinValue()
 	{
-		int num = (int)frameWheel;
-		if (num >= 1 && num <= 8)
+		int frame = (int)frameWheel;
+		if (frame >= 1 && frame <= 8)
 		{
 			return 100;
 		}
-		if (num >= 9 && num <= 23)
+		if (frame >= 9 && frame <= 23)
 		{
 			return 10;
 		}
-		if (num >= 24 && num <= 38)
+		if (frame >= 24 && frame <= 38)
 		{
 			return 200;
 		}
-		if (num >= 39 && num <= 53)
+		if (frame >= 39 && frame <= 53)
 		{
 			return -3;
 		}
-		if (num >= 54 && num <= 68)
+		if (frame >= 54 && frame <= 68)
 		{
 			return 50;
 		}
-		if (num >= 69 && num <= 83)
+		if (frame >= 69 && frame <= 83)
 		{
 			return 100;
 		}
-		if (num >= 84 && num <= 98)
+		if (frame >= 84 && frame <= 98)
 		{
 			return -5;
 		}
-		if (num >= 99 && num <= 113)
+		if (frame >= 99 && frame <= 113)
 		{
 			return 10;
 		}
-		if (num >= 114 && num <= 128)
+		if (frame >= 114 && frame <= 128)
 		{
 			return 200;
 		}
-		if (num >= 129 && num <= 143)
+		if (frame >= 129 && frame <= 143)
 		{
 			return -3;
 		}
-		if (num >= 144 && num <= 158)
+		if (frame >= 144 && frame <= 158)
 		{
 			return 50;
 		}
-		if (num >= 159 && num <= 173)
+		if (frame >= 159 && frame <= 173)
 		{
 			return 100;
 		}
-		if (num >= 174 && num <= 188)
+		if (frame >= 174 && frame <= 188)
 		{
 			return 999;
 		}
-		if (num >= 189 && num <= 203)
+		if (frame >= 189 && frame <= 203)
 		{
 			return -5;
 		}
-		if (num >= 204 && num <= 218)
+		if (frame >= 204 && frame <= 218)
 		{
 			return 10;
 		}
-		if (num >= 219 && num <= 233)
+		if (frame >= 219 && frame <= 233)
 		{
 			return 1000;
 		}
-		if (num >= 234 && num <= 248)
+		if (frame >= 234 && frame <= 248)
 		{
 			return 10;
 		}
-		if (num >= 249 && num <= 263)
+		if (frame >= 249 && frame <= 263)
 		{
 			return 50;
 		}
-		if (num >= 264 && num <= 278)
+		if (frame >= 264 && frame <= 278)
 		{
 			return 500;
 		}
-		if (num >= 279 && num <= 293)
+		if (frame >= 279 && frame <= 293)
 		{
 			return -5;
 		}
-		if (num >= 294 && num <= 308)
+		if (frame >= 294 && frame <= 308)
 		{
 			return 10;
 		}
-		if (num >= 309 && num <= 323)
+		if (frame >= 309 && frame <= 323)
 		{
 			return 200;
 		}
-		if (num >= 324 && num <= 338)
+		if (frame >= 324 && frame <= 338)
 		{
 			return -3;
 		}
-		if (num >= 339 && num <= 353)
+		if (frame >= 339 && frame <= 353)
 		{
 			return 50;
 		}
-		if (num >= 354 && num <= 359)
+		if (frame >= 354 && frame <= 359)
 		{
 			return 100;
 		}
