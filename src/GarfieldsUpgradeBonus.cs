@@ -5,8 +5,6 @@ public class GarfieldsUpgradeBonus : MonoBehaviour
 {
 	private int _apparition;
 
-	private static AlertViewCallback di;
-
 	private VSButton[] buttons = new VSButton[5]
 	{
 		new VSButton(new Rect(100f, 115f, 120f, 50f), 0),
@@ -89,12 +87,7 @@ public class GarfieldsUpgradeBonus : MonoBehaviour
 			{
 				continue;
 			}
-			if (xGameVar.TotalCoins >= Convert.ToInt32((string)VSLocalization.instance.ATXTL2(new string[3]
-			{
-				"BONUS",
-				"BONUS" + (currentBonus + 1),
-				"LEVEL"
-			})[xVarCurBonus + 1]["PRICE"]))
+			if (xGameVar.TotalCoins >= Convert.ToInt32((string)VSLocalization.instance.ATXTL2("BONUS", "BONUS" + (currentBonus + 1), "LEVEL")[xVarCurBonus + 1]["PRICE"]))
 			{
 				VSGui.instance.AlertView(2, VSLocalization.instance.TXTL("ALERTMESSAGE", "BUYTITLE"), VSLocalization.instance.TXTL("ALERTMESSAGE", "BUYQUESTION"), delegate(int btn)
 				{
@@ -115,12 +108,7 @@ public class GarfieldsUpgradeBonus : MonoBehaviour
 							xGameVar.BONUS4_CURRENT++;
 							break;
 						}
-						xGameVar.TotalCoins -= Convert.ToInt32((string)VSLocalization.instance.ATXTL2(new string[3]
-						{
-							"BONUS",
-							"BONUS" + (currentBonus + 1),
-							"LEVEL"
-						})[xVarCurBonus + 1]["PRICE"]);
+						xGameVar.TotalCoins -= Convert.ToInt32((string)VSLocalization.instance.ATXTL2("BONUS", "BONUS" + (currentBonus + 1), "LEVEL")[xVarCurBonus + 1]["PRICE"]);
 					}
 				}, VSLocalization.instance.TXTL("ALERTMESSAGE", "OK"), VSLocalization.instance.TXTL("ALERTMESSAGE", "CANCEL"));
 			}
@@ -141,8 +129,8 @@ public class GarfieldsUpgradeBonus : MonoBehaviour
 			VSGui.instance.VSLabel(445f + VSAnimation.instance.Apparition[_apparition], 285f, 25, VSLocalization.instance.TXTL("GARFIELDLABS", "BACK"));
 			VSGui.instance.VSLabel(135f, 15f - VSAnimation.instance.Apparition[_apparition], 25, VSLocalization.instance.TXTL("BONUS", "UPGBONUS"));
 			VSGui.instance.VSLabel(420f, 20f - VSAnimation.instance.Apparition[_apparition], 25, string.Empty + xGameVar.TotalCoins, TextAnchor.MiddleRight);
-			int num = 5;
-			string text = VSLocalization.instance.TXTL2("BONUS", "BONUS1", "NAME");
+			int shiftY = 5;
+			string nameLabel = VSLocalization.instance.TXTL2("BONUS", "BONUS1", "NAME");
 			string currentLabel = (string)VSLocalization.instance.ATXTL2("BONUS", "BONUS1", "LEVEL")[xGameVar.BONUS1_CURRENT]["TITLE"];
 			string nextLabel;
 			string priceLabel;
@@ -157,11 +145,11 @@ public class GarfieldsUpgradeBonus : MonoBehaviour
 				priceLabel = (string)VSLocalization.instance.ATXTL2("BONUS", "BONUS1", "LEVEL")[xGameVar.BONUS1_CURRENT + 1]["PRICE"];
 				VSGui.instance.VSLabel(144f - VSAnimation.instance.Apparition[_apparition], 120f, 17, VSLocalization.instance.TXTL("BONUS", "UPGRADE"), TextAnchor.MiddleCenter, Color.yellow);
 			}
-			VSGui.instance.VSLabel(145f - VSAnimation.instance.Apparition[_apparition], 55f, 18, text, TextAnchor.MiddleCenter, Color.yellow);
-			VSGui.instance.VSLabel(100f - VSAnimation.instance.Apparition[_apparition], (float)(79 - num), 10, currentLabel, TextAnchor.MiddleLeft, Color.yellow);
-			VSGui.instance.VSLabel(100f - VSAnimation.instance.Apparition[_apparition], (float)(100 - num), 10, nextLabel, TextAnchor.MiddleLeft, Color.yellow);
-			VSGui.instance.VSLabel(110f - VSAnimation.instance.Apparition[_apparition], (float)(142 - num), 17, priceLabel, TextAnchor.MiddleLeft, Color.yellow);
-			text = VSLocalization.instance.TXTL2("BONUS", "BONUS2", "NAME");
+			VSGui.instance.VSLabel(145f - VSAnimation.instance.Apparition[_apparition], 55f, 18, nameLabel, TextAnchor.MiddleCenter, Color.yellow);
+			VSGui.instance.VSLabel(100f - VSAnimation.instance.Apparition[_apparition], 79 - shiftY, 10, currentLabel, TextAnchor.MiddleLeft, Color.yellow);
+			VSGui.instance.VSLabel(100f - VSAnimation.instance.Apparition[_apparition], 100 - shiftY, 10, nextLabel, TextAnchor.MiddleLeft, Color.yellow);
+			VSGui.instance.VSLabel(110f - VSAnimation.instance.Apparition[_apparition], 142 - shiftY, 17, priceLabel, TextAnchor.MiddleLeft, Color.yellow);
+			nameLabel = VSLocalization.instance.TXTL2("BONUS", "BONUS2", "NAME");
 			currentLabel = (string)VSLocalization.instance.ATXTL2("BONUS", "BONUS2", "LEVEL")[xGameVar.BONUS2_CURRENT]["TITLE"];
 			if (xGameVar.BONUS2_CURRENT + 1 >= 3)
 			{
@@ -174,11 +162,11 @@ public class GarfieldsUpgradeBonus : MonoBehaviour
 				priceLabel = (string)VSLocalization.instance.ATXTL2("BONUS", "BONUS2", "LEVEL")[xGameVar.BONUS2_CURRENT + 1]["PRICE"];
 				VSGui.instance.VSLabel(386f - VSAnimation.instance.Apparition[_apparition], 120f, 17, VSLocalization.instance.TXTL("BONUS", "UPGRADE"), TextAnchor.MiddleCenter, Color.yellow);
 			}
-			VSGui.instance.VSLabel(390f - VSAnimation.instance.Apparition[_apparition], 55f, 18, text, TextAnchor.MiddleCenter, Color.yellow);
-			VSGui.instance.VSLabel(345f - VSAnimation.instance.Apparition[_apparition], (float)(79 - num), 10, currentLabel, TextAnchor.MiddleLeft, Color.yellow);
-			VSGui.instance.VSLabel(345f - VSAnimation.instance.Apparition[_apparition], (float)(100 - num), 10, nextLabel, TextAnchor.MiddleLeft, Color.yellow);
-			VSGui.instance.VSLabel(350f - VSAnimation.instance.Apparition[_apparition], (float)(142 - num), 17, priceLabel, TextAnchor.MiddleLeft, Color.yellow);
-			text = VSLocalization.instance.TXTL2("BONUS", "BONUS3", "NAME");
+			VSGui.instance.VSLabel(390f - VSAnimation.instance.Apparition[_apparition], 55f, 18, nameLabel, TextAnchor.MiddleCenter, Color.yellow);
+			VSGui.instance.VSLabel(345f - VSAnimation.instance.Apparition[_apparition], 79 - shiftY, 10, currentLabel, TextAnchor.MiddleLeft, Color.yellow);
+			VSGui.instance.VSLabel(345f - VSAnimation.instance.Apparition[_apparition], 100 - shiftY, 10, nextLabel, TextAnchor.MiddleLeft, Color.yellow);
+			VSGui.instance.VSLabel(350f - VSAnimation.instance.Apparition[_apparition], 142 - shiftY, 17, priceLabel, TextAnchor.MiddleLeft, Color.yellow);
+			nameLabel = VSLocalization.instance.TXTL2("BONUS", "BONUS3", "NAME");
 			currentLabel = (string)VSLocalization.instance.ATXTL2("BONUS", "BONUS3", "LEVEL")[xGameVar.BONUS3_CURRENT]["TITLE"];
 			if (xGameVar.BONUS3_CURRENT + 1 >= 3)
 			{
@@ -191,11 +179,11 @@ public class GarfieldsUpgradeBonus : MonoBehaviour
 				priceLabel = (string)VSLocalization.instance.ATXTL2("BONUS", "BONUS3", "LEVEL")[xGameVar.BONUS3_CURRENT + 1]["PRICE"];
 				VSGui.instance.VSLabel(144f - VSAnimation.instance.Apparition[_apparition], 230f, 17, VSLocalization.instance.TXTL("BONUS", "UPGRADE"), TextAnchor.MiddleCenter, Color.yellow);
 			}
-			VSGui.instance.VSLabel(145f - VSAnimation.instance.Apparition[_apparition], 163f, 18, text, TextAnchor.MiddleCenter, Color.yellow);
-			VSGui.instance.VSLabel(100f - VSAnimation.instance.Apparition[_apparition], (float)(188 - num), 10, currentLabel, TextAnchor.MiddleLeft, Color.yellow);
-			VSGui.instance.VSLabel(100f - VSAnimation.instance.Apparition[_apparition], (float)(210 - num), 10, nextLabel, TextAnchor.MiddleLeft, Color.yellow);
+			VSGui.instance.VSLabel(145f - VSAnimation.instance.Apparition[_apparition], 163f, 18, nameLabel, TextAnchor.MiddleCenter, Color.yellow);
+			VSGui.instance.VSLabel(100f - VSAnimation.instance.Apparition[_apparition], 188 - shiftY, 10, currentLabel, TextAnchor.MiddleLeft, Color.yellow);
+			VSGui.instance.VSLabel(100f - VSAnimation.instance.Apparition[_apparition], 210 - shiftY, 10, nextLabel, TextAnchor.MiddleLeft, Color.yellow);
 			VSGui.instance.VSLabel(110f - VSAnimation.instance.Apparition[_apparition], 245f, 17, priceLabel, TextAnchor.MiddleLeft, Color.yellow);
-			text = VSLocalization.instance.TXTL2("BONUS", "BONUS4", "NAME");
+			nameLabel = VSLocalization.instance.TXTL2("BONUS", "BONUS4", "NAME");
 			currentLabel = (string)VSLocalization.instance.ATXTL2("BONUS", "BONUS4", "LEVEL")[xGameVar.BONUS4_CURRENT]["TITLE"];
 			if (xGameVar.BONUS4_CURRENT + 1 >= 3)
 			{
@@ -208,9 +196,9 @@ public class GarfieldsUpgradeBonus : MonoBehaviour
 				priceLabel = (string)VSLocalization.instance.ATXTL2("BONUS", "BONUS4", "LEVEL")[xGameVar.BONUS4_CURRENT + 1]["PRICE"];
 				VSGui.instance.VSLabel(386f - VSAnimation.instance.Apparition[_apparition], 230f, 17, VSLocalization.instance.TXTL("BONUS", "UPGRADE"), TextAnchor.MiddleCenter, Color.yellow);
 			}
-			VSGui.instance.VSLabel(390f - VSAnimation.instance.Apparition[_apparition], 163f, 18, text, TextAnchor.MiddleCenter, Color.yellow);
-			VSGui.instance.VSLabel(345f - VSAnimation.instance.Apparition[_apparition], (float)(188 - num), 10, currentLabel, TextAnchor.MiddleLeft, Color.yellow);
-			VSGui.instance.VSLabel(345f - VSAnimation.instance.Apparition[_apparition], (float)(210 - num), 10, nextLabel, TextAnchor.MiddleLeft, Color.yellow);
+			VSGui.instance.VSLabel(390f - VSAnimation.instance.Apparition[_apparition], 163f, 18, nameLabel, TextAnchor.MiddleCenter, Color.yellow);
+			VSGui.instance.VSLabel(345f - VSAnimation.instance.Apparition[_apparition], 188 - shiftY, 10, currentLabel, TextAnchor.MiddleLeft, Color.yellow);
+			VSGui.instance.VSLabel(345f - VSAnimation.instance.Apparition[_apparition], 210 - shiftY, 10, nextLabel, TextAnchor.MiddleLeft, Color.yellow);
 			VSGui.instance.VSLabel(350f - VSAnimation.instance.Apparition[_apparition], 245f, 17, priceLabel, TextAnchor.MiddleLeft, Color.yellow);
 		}
 	}
