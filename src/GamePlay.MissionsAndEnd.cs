@@ -17,30 +17,26 @@ public partial class GamePlay : MonoBehaviour
         if (val > 0)
         {
             xGameVar.Remains[missionNumber] = val - (int)xGameVar.StartMeterSkate[missionNumber];
-            if (xGameVar.StartMeterSkate[missionNumber] >= (float)val)
+            if (xGameVar.StartMeterSkate[missionNumber] >= val)
             {
                 xGameVar.Mission_Ok[missionNumber] = 1;
-                LitJson.JsonData jsonData = VSLocalization.instance.ATXTL2(new string[]
-                {
-                    "MISSIONS",
-                    "ARRAYMISSIONS"
-                });
+                LitJson.JsonData jsonData = VSLocalization.instance.ATXTL2("MISSIONS", "ARRAYMISSIONS");
                 if (missionNumber == 0)
                 {
-                    this.txt5 = VSLocalization.instance.TXTL("MISSIONS", "MISSIONS") + " 1";
+                    this.missionName = VSLocalization.instance.TXTL("MISSIONS", "MISSIONS") + " 1";
                 }
                 else if (missionNumber == 1)
                 {
-                    this.txt5 = VSLocalization.instance.TXTL("MISSIONS", "MISSIONS") + " 2";
+                    this.missionName = VSLocalization.instance.TXTL("MISSIONS", "MISSIONS") + " 2";
                 }
                 else if (missionNumber == 2)
                 {
-                    this.txt5 = VSLocalization.instance.TXTL("MISSIONS", "MISSIONS") + " 3";
+                    this.missionName = VSLocalization.instance.TXTL("MISSIONS", "MISSIONS") + " 3";
                 }
                 int indexArrayMissions = xGameVar.Mission[missionNumber] / 9;
                 int indexMissions = xGameVar.Mission[missionNumber] % 9;
                 VSAudio.instance.NorriliaPlaySound(18, 160f, 240f, xGameVar.Son / 2);
-                this.norriliaAchievementAdd(334, this.txt5, (string)jsonData[indexArrayMissions][indexMissions]["TITLE"], VSLocalization.instance.TXTL("MISSIONS", "COMPLETED"), 363);
+                this.norriliaAchievementAdd(334, this.missionName, (string)jsonData[indexArrayMissions][indexMissions]["TITLE"], VSLocalization.instance.TXTL("MISSIONS", "COMPLETED"), 363);
                 this.MissionComplet();
             }
         }
@@ -59,30 +55,26 @@ public partial class GamePlay : MonoBehaviour
         if (val > 0)
         {
             xGameVar.Remains[missionNumber] = val - (int)xGameVar.StartMeterSuperGarfield[missionNumber];
-            if (xGameVar.StartMeterSuperGarfield[missionNumber] >= (float)val)
+            if (xGameVar.StartMeterSuperGarfield[missionNumber] >= val)
             {
                 xGameVar.Mission_Ok[missionNumber] = 1;
-                LitJson.JsonData jsonData = VSLocalization.instance.ATXTL2(new string[]
-                {
-                    "MISSIONS",
-                    "ARRAYMISSIONS"
-                });
+                LitJson.JsonData jsonData = VSLocalization.instance.ATXTL2("MISSIONS", "ARRAYMISSIONS");
                 if (missionNumber == 0)
                 {
-                    this.txt5 = VSLocalization.instance.TXTL("MISSIONS", "MISSIONS") + " 1";
+                    this.missionName = VSLocalization.instance.TXTL("MISSIONS", "MISSIONS") + " 1";
                 }
                 else if (missionNumber == 1)
                 {
-                    this.txt5 = VSLocalization.instance.TXTL("MISSIONS", "MISSIONS") + " 2";
+                    this.missionName = VSLocalization.instance.TXTL("MISSIONS", "MISSIONS") + " 2";
                 }
                 else if (missionNumber == 2)
                 {
-                    this.txt5 = VSLocalization.instance.TXTL("MISSIONS", "MISSIONS") + " 3";
+                    this.missionName = VSLocalization.instance.TXTL("MISSIONS", "MISSIONS") + " 3";
                 }
                 int indexArrayMissions = xGameVar.Mission[missionNumber] / 9;
                 int indexMissions = xGameVar.Mission[missionNumber] % 9;
                 VSAudio.instance.NorriliaPlaySound(18, 160f, 240f, xGameVar.Son / 2);
-                this.norriliaAchievementAdd(334, this.txt5, (string)jsonData[indexArrayMissions][indexMissions]["TITLE"], VSLocalization.instance.TXTL("MISSIONS", "COMPLETED"), 363);
+                this.norriliaAchievementAdd(334, this.missionName, (string)jsonData[indexArrayMissions][indexMissions]["TITLE"], VSLocalization.instance.TXTL("MISSIONS", "COMPLETED"), 363);
                 this.MissionComplet();
             }
         }
@@ -101,30 +93,26 @@ public partial class GamePlay : MonoBehaviour
         if (val > 0)
         {
             xGameVar.Remains[missionNumber] = val - (int)xGameVar.StartMeterPooky[missionNumber];
-            if (xGameVar.StartMeterPooky[missionNumber] >= (float)val)
+            if (xGameVar.StartMeterPooky[missionNumber] >= val)
             {
                 xGameVar.Mission_Ok[missionNumber] = 1;
-                LitJson.JsonData jsonData = VSLocalization.instance.ATXTL2(new string[]
-                {
-                    "MISSIONS",
-                    "ARRAYMISSIONS"
-                });
+                LitJson.JsonData jsonData = VSLocalization.instance.ATXTL2("MISSIONS", "ARRAYMISSIONS");
                 if (missionNumber == 0)
                 {
-                    this.txt5 = VSLocalization.instance.TXTL("MISSIONS", "MISSIONS") + " 1";
+                    this.missionName = VSLocalization.instance.TXTL("MISSIONS", "MISSIONS") + " 1";
                 }
                 else if (missionNumber == 1)
                 {
-                    this.txt5 = VSLocalization.instance.TXTL("MISSIONS", "MISSIONS") + " 2";
+                    this.missionName = VSLocalization.instance.TXTL("MISSIONS", "MISSIONS") + " 2";
                 }
                 else if (missionNumber == 2)
                 {
-                    this.txt5 = VSLocalization.instance.TXTL("MISSIONS", "MISSIONS") + " 3";
+                    this.missionName = VSLocalization.instance.TXTL("MISSIONS", "MISSIONS") + " 3";
                 }
                 int indexArrayMissions = xGameVar.Mission[missionNumber] / 9;
                 int indexMissions = xGameVar.Mission[missionNumber] % 9;
                 VSAudio.instance.NorriliaPlaySound(18, 160f, 240f, xGameVar.Son / 2);
-                this.norriliaAchievementAdd(334, this.txt5, (string)jsonData[indexArrayMissions][indexMissions]["TITLE"], VSLocalization.instance.TXTL("MISSIONS", "COMPLETED"), 363);
+                this.norriliaAchievementAdd(334, this.missionName, (string)jsonData[indexArrayMissions][indexMissions]["TITLE"], VSLocalization.instance.TXTL("MISSIONS", "COMPLETED"), 363);
                 this.MissionComplet();
             }
         }
@@ -294,8 +282,6 @@ public partial class GamePlay : MonoBehaviour
 
     private void HUD_BEFORE_GARFIELD()
     {
-        float num = 0f;
-        float num2 = 0f;
         if (xGameVar.LevelCurrentMeter > 1000f)
         {
             this.meter = string.Empty + (int)xGameVar.LevelCurrentMeter;
@@ -316,17 +302,15 @@ public partial class GamePlay : MonoBehaviour
         {
             this.meter = "0000";
         }
-        if ((float)xGameVar.LevelCurrentMeter >= xGameVar.Stats_BestDistance)
+        if (xGameVar.LevelCurrentMeter >= xGameVar.Stats_BestDistance)
         {
             xGameVar.Stats_BestDistance = (int)xGameVar.LevelCurrentMeter;
         }
-        VSAnimation.instance.NorriliaAnimation(327, -20f - num, -19f - num2, 0f, false, false, 255, 0, 52, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites);
+        VSAnimation.instance.NorriliaAnimation(327, -20f, -19f, 0f, false, false, 255, 0, 52, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites);
     }
 
     private void HUD()
     {
-        float num = 0f;
-        float num2 = 0f;
         if (xGameVar.LevelCurrentCoin >= 1000)
         {
             this.pieces = string.Empty + xGameVar.LevelCurrentCoin;
@@ -363,10 +347,10 @@ public partial class GamePlay : MonoBehaviour
         {
             this.lasagnes = "000";
         }
-        VSAnimation.instance.NorriliaAnimation(12, 32f + num, 12f + xGameVar.GarfieldPosY, 0f, false, false, 255, 0, 430, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites);
-        VSAnimation.instance.NorriliaAnimation(365, 0f + num, -10f + num2, 0f, false, false, 255, 0, 50, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites);
-        VSAnimation.instance.NorriliaAnimation(30, 390f + num, -1f + num2, 0f, false, false, 255, 0, 51, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites);
-        VSAnimation.instance.NorriliaAnimation(331, (float)(this.lasagnaApparition[xGameVar.lasagneStart] + 50) + num, 46f + num2, 0f, false, false, 255, 0, 53, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites);
+        VSAnimation.instance.NorriliaAnimation(12, 32f, 12f + xGameVar.GarfieldPosY, 0f, false, false, 255, 0, 430, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites);
+        VSAnimation.instance.NorriliaAnimation(365, 0f, -10f, 0f, false, false, 255, 0, 50, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites);
+        VSAnimation.instance.NorriliaAnimation(30, 390f, -1f, 0f, false, false, 255, 0, 51, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites);
+        VSAnimation.instance.NorriliaAnimation(331, this.lasagnaApparition[xGameVar.lasagneStart] + 50, 46f, 0f, false, false, 255, 0, 53, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites);
         if (xGameVar.lasagneStart > 440)
         {
             xGameVar.lasagneStart = 440;
@@ -376,80 +360,67 @@ public partial class GamePlay : MonoBehaviour
 
     public void ShowMissions()
     {
-        float num = 0f;
-        float num2 = 0f;
-        float num12 = 0f;
-        float num13 = 0f;
-        float num4 = 0f;
-        float num5 = 0f;
-        float num6 = 0f;
-        float num7 = 0f;
-        float num8 = 0f;
-        float num9 = 0f;
-        float num10 = 0f;
-        float num11 = 0f;
-        int num14 = 0;
+        float titleX1 = 0f;
+        float titleX2 = 0f;
+        float titleX3 = 0f;
+        float titleY1 = 0f;
+        float titleY2 = 0f;
+        float titleY3 = 0f;
+        float subtitleX1 = 0f;
+        float subtitleX2 = 0f;
+        float subtitleX3 = 0f;
+        float subtitleY1 = 0f;
+        float subtitleY2 = 0f;
+        float subtitleY3 = 0f;
+        int size = 0;
         if (this.ShowMissionsText == 0)
         {
-            float num15 = 130f;
-            num12 = num15;
-            num2 = num15;
-            num = num15;
-            num4 = 80f;
-            num5 = 140f;
-            num6 = 202f;
-            num14 = 12;
+            titleX3 = titleX2 = titleX1 = 130f;
+            titleY1 = 80f;
+            titleY2 = 140f;
+            titleY3 = 202f;
+            size = 12;
         }
         if (this.ShowMissionsText >= 1)
         {
-            float num16 = 238f;
-            num12 = num16;
-            num2 = num16;
-            num = num16;
-            num4 = 41f;
-            num5 = 95f;
-            num6 = 150f;
-            float num17 = 238f;
-            num9 = num17;
-            num8 = num17;
-            num7 = num17;
-            num10 = 65f;
-            num11 = 121f;
-            num13 = 176f;
-            num14 = 10;
+            titleX3 = titleX2 = titleX1 = 238f;
+            titleY1 = 41f;
+            titleY2 = 95f;
+            titleY3 = 150f;
+            subtitleX3 = subtitleX2 = subtitleX1 = 238f;
+            subtitleY1 = 65f;
+            subtitleY2 = 121f;
+            subtitleY3 = 176f;
+            size = 10;
         }
         if (this.MainScreenShow == 30)
         {
             this.ShowMissionsText = 2;
         }
-        LitJson.JsonData jsonData = VSLocalization.instance.ATXTL2(new string[]
-        {
-            "MISSIONS",
-            "ARRAYMISSIONS"
-        });
+        LitJson.JsonData jsonData = VSLocalization.instance.ATXTL2("MISSIONS", "ARRAYMISSIONS");
         int indexArrayMissions = xGameVar.Mission[0] / 9;
         int indexMissions = xGameVar.Mission[0] % 9;
-        VSGui.instance.VSLabel(num, num4, num14, (string)jsonData[indexArrayMissions][indexMissions]["TITLE"], TextAnchor.MiddleLeft, new Color(1f, 1f, 1f));
+        VSGui.instance.VSLabel(titleX1, titleY1, size, (string)jsonData[indexArrayMissions][indexMissions]["TITLE"], TextAnchor.MiddleLeft, new Color(1f, 1f, 1f));
         if (this.ShowMissionsText > 0 && xGameVar.Remains[0] > 0)
         {
-            string text = ((string)jsonData[indexArrayMissions][indexMissions]["SUBTITLE"]).Replace("%d", Convert.ToString(xGameVar.Remains[0]));
-            VSGui.instance.VSLabel(num7, num10, num14, text, TextAnchor.MiddleLeft, new Color(1f, 1f, 0f));
+            string subtitle = ((string)jsonData[indexArrayMissions][indexMissions]["SUBTITLE"]).Replace("%d", Convert.ToString(xGameVar.Remains[0]));
+            VSGui.instance.VSLabel(subtitleX1, subtitleY1, size, subtitle, TextAnchor.MiddleLeft, new Color(1f, 1f, 0f));
         }
         indexArrayMissions = xGameVar.Mission[1] / 9;
         indexMissions = xGameVar.Mission[1] % 9;
-        VSGui.instance.VSLabel(num2, num5, num14, (string)jsonData[indexArrayMissions][indexMissions]["TITLE"], TextAnchor.MiddleLeft, new Color(1f, 1f, 1f));
+        VSGui.instance.VSLabel(titleX2, titleY2, size, (string)jsonData[indexArrayMissions][indexMissions]["TITLE"], TextAnchor.MiddleLeft, new Color(1f, 1f, 1f));
         if (this.ShowMissionsText > 0 && xGameVar.Remains[1] > 0)
         {
-            string text2 = ((string)jsonData[indexArrayMissions][indexMissions]["SUBTITLE"]).Replace("%d", Convert.ToString(xGameVar.Remains[1]));
-            VSGui.instance.VSLabel(num8, num11, num14, text2, TextAnchor.MiddleLeft, new Color(1f, 1f, 0f));
+            string subtitle = ((string)jsonData[indexArrayMissions][indexMissions]["SUBTITLE"]).Replace("%d", Convert.ToString(xGameVar.Remains[1]));
+            VSGui.instance.VSLabel(subtitleX2, subtitleY2, size, subtitle, TextAnchor.MiddleLeft, new Color(1f, 1f, 0f));
         }
         indexArrayMissions = xGameVar.Mission[2] / 9;
         indexMissions = xGameVar.Mission[2] % 9;
-        VSGui.instance.VSLabel(num12, num6, num14, (string)jsonData[indexArrayMissions][indexMissions]["TITLE"], TextAnchor.MiddleLeft, new Color(1f, 1f, 1f));
+        VSGui.instance.VSLabel(titleX3, titleY3, size, (string)jsonData[indexArrayMissions][indexMissions]["TITLE"], TextAnchor.MiddleLeft, new Color(1f, 1f, 1f));
         if (this.ShowMissionsText > 0 && xGameVar.Remains[2] > 0)
         {
-            string text3 = ((string)jsonData[indexArrayMissions][indexMissions]["SUBTITLE"]).Replace("%d", Convert.ToString(xGameVar.Remains[2]));
-            VSGui.instance.VSLabel(num9, num13, num14, text3, TextAnchor.MiddleLeft, new Color(1f, 1f, 0f));
+            string subtitle = ((string)jsonData[indexArrayMissions][indexMissions]["SUBTITLE"]).Replace("%d", Convert.ToString(xGameVar.Remains[2]));
+            VSGui.instance.VSLabel(subtitleX3, subtitleY3, size, subtitle, TextAnchor.MiddleLeft, new Color(1f, 1f, 0f));
         }
     }
 
@@ -464,9 +435,9 @@ public partial class GamePlay : MonoBehaviour
             this.subtitle1 = (string)dictionary["subtitle1"];
             this.subtitle2 = (string)dictionary["subtitle2"];
             this.thumbnailAnim = (int)dictionary["thumbnailAnim"];
-            int num = this.MSG_TRSP[VSAnimation.instance.animControlTAB[515] / 60];
+            int transparency = this.MSG_TRSP[VSAnimation.instance.animControlTAB[515] / 60];
             this.color = Color.yellow;
-            this.color.a = (float)num * 0.00392f;
+            this.color.a = transparency * 0.00392f;
             if (VSAnimation.instance.animControlTAB[515] > 18000)
             {
                 VSAnimation.instance.animControlTAB[515] = 0;
@@ -480,59 +451,47 @@ public partial class GamePlay : MonoBehaviour
     public void ShowMissionsDone(int apparition)
     {
         int animationNumber = 140;
-        float x = 0f;
+        float x1 = 0f;
         float x2 = 0f;
         float x3 = 0f;
-        float y = 0f;
+        float y1 = 0f;
         float y2 = 0f;
         float y3 = 0f;
-        float y4 = 0f;
-        float y5 = 0f;
-        float y6 = 0f;
         if (this.ShowMissionsText == 0)
         {
-            float num = 50f;
-            x3 = num;
-            x2 = num;
-            x = num;
-            y4 = 50f;
-            y5 = 110f;
-            y6 = 172f;
+            x3 = x2 = x1 = 50f;
+            y1 = 50f;
+            y2 = 110f;
+            y3 = 172f;
             animationNumber = 139;
         }
         if (this.ShowMissionsText == 1)
         {
-            float num2 = 185f;
-            x3 = num2;
-            x2 = num2;
-            x = num2;
-            y4 = -5f;
-            y5 = 55f;
-            y6 = 105f;
+            x3 = x2 = x1 = 185f;
+            y1 = -5f;
+            y2 = 55f;
+            y3 = 105f;
             animationNumber = 140;
         }
         if (this.ShowMissionsText == 2)
         {
-            float num3 = 148f;
-            x3 = num3;
-            x2 = num3;
-            x = num3;
-            y4 = -5f;
-            y5 = 60f;
-            y6 = 120f;
+            x3 = x2 = x1 = 148f;
+            y1 = -5f;
+            y2 = 60f;
+            y3 = 120f;
             animationNumber = 140;
         }
         if (xGameVar.Mission_Ok[0] > 0)
         {
-            VSAnimation.instance.NorriliaAnimation(animationNumber, x, y4 + VSAnimation.instance.Apparition[apparition], 0f, false, false, 255, 0, 506, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites);
+            VSAnimation.instance.NorriliaAnimation(animationNumber, x1, y1 + VSAnimation.instance.Apparition[apparition], 0f, false, false, 255, 0, 506, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites);
         }
         if (xGameVar.Mission_Ok[1] > 0)
         {
-            VSAnimation.instance.NorriliaAnimation(animationNumber, x2, y5 + VSAnimation.instance.Apparition[apparition], 0f, false, false, 255, 0, 507, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites);
+            VSAnimation.instance.NorriliaAnimation(animationNumber, x2, y2 + VSAnimation.instance.Apparition[apparition], 0f, false, false, 255, 0, 507, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites);
         }
         if (xGameVar.Mission_Ok[2] > 0)
         {
-            VSAnimation.instance.NorriliaAnimation(animationNumber, x3, y6 + VSAnimation.instance.Apparition[apparition], 0f, false, false, 255, 0, 508, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites);
+            VSAnimation.instance.NorriliaAnimation(animationNumber, x3, y3 + VSAnimation.instance.Apparition[apparition], 0f, false, false, 255, 0, 508, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites);
         }
     }
 
@@ -568,17 +527,17 @@ public partial class GamePlay : MonoBehaviour
             this.incCompter[2] = 0.0;
             this.incCompter[3] = 0.0;
             xGameVar.TotalCoins += xGameVar.LevelCurrentCoin;
-            this.flag1 = 0;
-            this.flag2 = 0;
-            this.flag3 = 0;
+            this.meterCounted = 0;
+            this.coinsCounted = 0;
+            this.coinsDoubled = 0;
             this.alertviewFlag = true;
         }
-        this.x++;
-        if (this.x == 40)
+        this.endScreenFrames++;
+        if (this.endScreenFrames == 40)
         {
             this.gameState = GameState.END_SCREEN;
         }
-        if (this.x >= 40)
+        if (this.endScreenFrames >= 40)
         {
             this.ApparitionC--;
         }
@@ -604,62 +563,52 @@ public partial class GamePlay : MonoBehaviour
         {
             VSAnimation.instance.NorriliaAnimation(40, 21f, 110f, 22.5f, false, false, 255, 0, 101, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites);
         }
-        if ((float)xGameVar.LevelCurrentMeter >= xGameVar.Stats_BestDistance)
+        if (xGameVar.LevelCurrentMeter >= xGameVar.Stats_BestDistance)
         {
             xGameVar.Stats_BestDistance = (int)xGameVar.LevelCurrentMeter;
         }
         if (this.compterStep(1, (int)xGameVar.LevelCurrentMeter, 80))
         {
-            this.flag1++;
+            this.meterCounted++;
             if (this.compterStep(2, xGameVar.LevelCurrentCoin, 60))
             {
-                this.flag2++;
+                this.coinsCounted++;
                 if (this.compterStep(3, xGameVar.LevelCurrentCoin, 30))
                 {
-                    this.flag3++;
+                    this.coinsDoubled++;
                 }
             }
         }
         VSAnimation.instance.NorriliaAnimation(8, 69f, 27f, 22.6f, false, false, 255, 0, 82, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites);
         VSAnimation.instance.NorriliaAnimation(8, 69f, 129f, 22.7f, false, false, 255, 0, 83, AssetsPipeline.instance.animInfo, AssetsPipeline.instance.sprites);
-        if (this.flag1 == 1)
+        if (this.meterCounted == 1)
         {
             VSAudio.instance.NorriliaPlaySound(13, 160f, 240f, xGameVar.Son);
             VSAnimation.instance.animControlTAB[82] = 0;
-            this.flag1 = 2;
+            this.meterCounted = 2;
         }
-        if (this.flag2 == 1)
+        if (this.coinsCounted == 1)
         {
             VSAudio.instance.NorriliaPlaySound(14, 160f, 240f, xGameVar.Son);
             VSAnimation.instance.animControlTAB[83] = 0;
-            this.flag2 = 2;
+            this.coinsCounted = 2;
         }
-        if (xGameVar.Per2X == 1 && this.flag3 == 1)
+        if (xGameVar.Per2X == 1 && this.coinsDoubled == 1)
         {
             xGameVar.TotalCoins += xGameVar.LevelCurrentCoin;
             xGameVar.LevelCurrentCoin *= 2;
             VSAudio.instance.NorriliaPlaySound(14, 160f, 240f, xGameVar.Son);
             VSAnimation.instance.animControlTAB[83] = 0;
-            this.flag3 = 2;
+            this.coinsDoubled = 2;
         }
         this.alertviewFlag = true;
-        int num2 = 0;
         if (Input.GetKeyDown(KeyCode.Return))
-        {
-            num2 = 2;
-        }
-        if (num2 == 2)
         {
             this.KeyEnter = false;
             this.MainScreenShow = 12;
             this.scene_count = 0;
         }
-        num2 = 0;
         if (Input.GetKeyDown(KeyCode.Escape))
-        {
-            num2 = 2;
-        }
-        if (num2 == 2)
         {
             this.KeyEsc = false;
             this.MainScreenShow = 0;
@@ -672,12 +621,12 @@ public partial class GamePlay : MonoBehaviour
         }
     }
 
-    private bool compterStep(int cnt, int v, int f)
+    private bool compterStep(int counter, int target, int steps)
     {
-        this.incCompter[cnt] += (double)v / (double)f;
-        if (this.incCompter[cnt] >= (double)v)
+        this.incCompter[counter] += (double)target / steps;
+        if (this.incCompter[counter] >= target)
         {
-            this.incCompter[cnt] = (double)v;
+            this.incCompter[counter] = target;
             return true;
         }
         return false;

@@ -51,15 +51,15 @@ public partial class GamePlay : MonoBehaviour
 	private bool KeyEsc;
 	private int scene_count;
 	private bool alertviewFlag;
-	private int x;
-	private int flag1;
-	private int flag2;
-	private int flag3;
+	private int endScreenFrames;
+	private int meterCounted;
+	private int coinsCounted;
+	private int coinsDoubled;
 	private double[] incCompter = new double[4];
 	private string meter = "0000";
 	private string pieces = "0000";
 	private string lasagnes = "000";
-	private string txt5;
+	private string missionName;
 	private List<object> achievementPool = new List<object>();
 	private bool achievementDone;
 	private int animColor;
@@ -190,7 +190,7 @@ public partial class GamePlay : MonoBehaviour
 		this.ShowMissionsText = 0;
 		this.ApparitionC = 0;
 		this.BSpeedCount = 0f;
-		this.x = 0;
+		this.endScreenFrames = 0;
 		this.pauseMenuInit = false;
 		this.gameState = GameState.PLAY;
 		this.GarfieldSpeedY = 0f;
@@ -2062,32 +2062,32 @@ public partial class GamePlay : MonoBehaviour
 			int bonusRoll = this.VSRAND2(0, 3);
 			if (bonusRoll == 0)
 			{
-				this.kaddObject(60f, (float)this.VSRAND2(20, 250), 328, 3);
+				this.kaddObject(60f, this.VSRAND2(20, 250), 328, 3);
 			}
 			if (bonusRoll == 1)
 			{
-				this.kaddObject(60f, (float)this.VSRAND2(20, 250), 328, 3);
+				this.kaddObject(60f, this.VSRAND2(20, 250), 328, 3);
 			}
 			if (xGameVar.Per2X == 0)
 			{
 				if (bonusRoll == 2)
 				{
-					this.kaddObject(60f, (float)this.VSRAND2(20, 250), 496, 3);
+					this.kaddObject(60f, this.VSRAND2(20, 250), 496, 3);
 				}
 				if (bonusRoll == 3)
 				{
-					this.kaddObject(60f, (float)this.VSRAND2(20, 250), 496, 3);
+					this.kaddObject(60f, this.VSRAND2(20, 250), 496, 3);
 				}
 			}
 			else
 			{
 				if (bonusRoll == 2)
 				{
-					this.kaddObject(60f, (float)this.VSRAND2(20, 250), 328, 3);
+					this.kaddObject(60f, this.VSRAND2(20, 250), 328, 3);
 				}
 				if (bonusRoll == 3)
 				{
-					this.kaddObject(60f, (float)this.VSRAND2(20, 250), 328, 3);
+					this.kaddObject(60f, this.VSRAND2(20, 250), 328, 3);
 				}
 			}
 		}
@@ -2096,7 +2096,7 @@ public partial class GamePlay : MonoBehaviour
 			int bonusInterval = this.VSRAND2(8, 12);
 			if (this.newmap == this.newmap / bonusInterval * bonusInterval)
 			{
-				this.kaddObject(500f, (float)this.VSRAND2(20, 150), 325, 2);
+				this.kaddObject(500f, this.VSRAND2(20, 150), 325, 2);
 			}
 		}
 	}
